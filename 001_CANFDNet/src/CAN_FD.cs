@@ -48,7 +48,7 @@ namespace CAN_FD_Net
         /// <param name="o_wFwVer">Firmware Version</param>
         /// <returns>ERR_NOT_OPENED ERR_ACCESS , NO_ERROR</returns>
         [DllImport("CAN_FD.dll")]
-        public static extern Int32 CANFD_GetFwVer(UInt16 i_wDevice_id, out UInt16 o_wFwVer);
+        public static extern Int32 CANFD_GetFwVer(UInt16 i_wDevice_id, ref UInt16 o_wFwVer);
         /// <summary>
 		///  Get INIT pin state
 		/// </summary>
@@ -78,7 +78,7 @@ namespace CAN_FD_Net
         /// <param name="o_dwBufStatus">CAN Controller Buffer Status</param>
         /// <returns>ERR_NOT_OPENED ERR_ACCESS, ERR_PORT , NO_ERROR</returns>
         [DllImport("CAN_FD.dll")]
-        public static extern Int32 CANFD_GetCANStatus(UInt16 i_wDevice_id, byte i_byCANPort, out UInt32 o_dwCANStatus, out UInt32 o_dwErrCnt, out UInt32 o_dwBufStatus);
+        public static extern Int32 CANFD_GetCANStatus(UInt16 i_wDevice_id, byte i_byCANPort, ref UInt32 o_dwCANStatus, ref UInt32 o_dwErrCnt, ref UInt32 o_dwBufStatus);
         /// <summary>
 		///  Get CAN Controller Baud Rate
 		/// </summary>
@@ -102,7 +102,7 @@ namespace CAN_FD_Net
         /// <param name="o_wEXTFIDListSize">Rx Buffer EXT_ID list Size</param>
         /// <returns>ERR_NOT_OPENED ERR_ACCESS, ERR_PORT , NO_ERROR</returns>
         [DllImport("CAN_FD.dll")]
-        public static extern Int32 CANFD_GetCANGlobalFilter(UInt16 i_wDevice_id, byte i_byCANPort, out byte o_byRejectRFS, out byte o_byRejectRFE, out UInt16 o_wSTDFIDListSize, out UInt16 o_wEXTFIDListSize);
+        public static extern Int32 CANFD_GetCANGlobalFilter(UInt16 i_wDevice_id, byte i_byCANPort, ref byte o_byRejectRFS, ref byte o_byRejectRFE, ref UInt16 o_wSTDFIDListSize, ref UInt16 o_wEXTFIDListSize);
         /// <summary>
 		///  Get CAN Controller STD_ID Filter
 		/// </summary>
@@ -131,7 +131,7 @@ namespace CAN_FD_Net
 		/// <param name="o_wRxFPS">Rx Frames Per Sec Get from API</param>
         /// <returns>ERR_NOT_OPENED ERR_ACCESS, ERR_PORT , NO_ERROR</returns>
         [DllImport("CAN_FD.dll")]
-        public static extern Int32 CANFD_GetCANRxFramePerSec(UInt16 i_wDevice_id, byte i_byCANPort, out UInt16 o_wRxFPS);
+        public static extern Int32 CANFD_GetCANRxFramePerSec(UInt16 i_wDevice_id, byte i_byCANPort, ref UInt16 o_wRxFPS);
         /// <summary>
 		///  Get Current Hardware Transmit mode
 		/// </summary>
@@ -140,7 +140,7 @@ namespace CAN_FD_Net
 		/// <param name="o_byMode">Hardware Transmit mode : 0=unlimit,1=Period,2=count</param>
         /// <returns>ERR_NOT_OPENED ERR_ACCESS, ERR_PORT , NO_ERROR</returns>
         [DllImport("CAN_FD.dll")]
-        public static extern Int32 CANFD_GetCANHWSendMode(UInt16 i_wDevice_id, byte i_byCANPort, out byte o_byMode);
+        public static extern Int32 CANFD_GetCANHWSendMode(UInt16 i_wDevice_id, byte i_byCANPort, ref byte o_byMode);
         /// <summary>
 		///  Get Current Rx Message Count in Rx Buffer
 		/// </summary>
@@ -149,7 +149,7 @@ namespace CAN_FD_Net
 		/// <param name="o_dwCount">Rx message Count</param>
         /// <returns>ERR_NOT_OPENED ERR_ACCESS, ERR_PORT , NO_ERROR</returns>
         [DllImport("CAN_FD.dll")]
-        public static extern Int32 CANFD_GetCANRxMsgCount(UInt16 i_wDevice_id, byte i_byCANPort, out UInt32 o_dwCount);
+        public static extern Int32 CANFD_GetCANRxMsgCount(UInt16 i_wDevice_id, byte i_byCANPort, ref UInt32 o_dwCount);
         /// <summary>
 		///  Get Rx Message from buffer
 		/// </summary>
@@ -166,7 +166,7 @@ namespace CAN_FD_Net
         /// <param name="o_dw_TimeStamp_us">Timestamp uS</param>
         /// <returns>ERR_NOT_OPENED ERR_ACCESS, ERR_PORT , NO_ERROR</returns>
         [DllImport("CAN_FD.dll")]
-        public static extern Int32 CANFD_GetCANRxMsg(UInt16 i_wDevice_id, byte i_byCANPort, out byte o_byType, out byte o_byMode, out UInt32 o_dwID, out byte o_byRTR, out byte o_byFDF, out byte o_byDlen, [In, Out] byte[] o_byData, out UInt32 o_dw_TimeStamp_s, out UInt32 o_dw_TimeStamp_us);
+        public static extern Int32 CANFD_GetCANRxMsg(UInt16 i_wDevice_id, byte i_byCANPort, ref byte o_byType, ref byte o_byMode, ref UInt32 o_dwID, ref byte o_byRTR, ref byte o_byFDF, ref byte o_byDlen, [In, Out] byte[] o_byData, ref UInt32 o_dw_TimeStamp_s, ref UInt32 o_dw_TimeStamp_us);
         /// <summary>
 		///  Set Serial No
 		/// </summary>

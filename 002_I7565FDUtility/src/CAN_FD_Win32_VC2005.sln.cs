@@ -171,10 +171,6 @@ namespace I_7565_FD_Utility
 
         public delegate void AddCANEXTDGVRowsCallback(byte CANPort, Object[] rowdata);
         public delegate void AddCANSTDDGVRowsCallback(byte CANPort, Object[] rowdata);
-        public delegate void SetCANEXTDGVDataSourceCallback(byte CANPort, Object DataSource);
-        public delegate void SetCANEXTDGVInitializeCallback(byte CANPort);
-        public delegate void SetCANSTDDGVDataSourceCallback(byte CANPort, Object DataSource);
-        public delegate void SetCANSTDDGVInitializeCallback(byte CANPort);
         
         /// <summary>
         /// Runs the command picked in cboConfigOption and lists the results in lstResponse. The

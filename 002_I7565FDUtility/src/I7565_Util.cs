@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 
 namespace I_7565_FD_Utility
 {
@@ -11,6 +12,76 @@ namespace I_7565_FD_Utility
         public Global()
         { }
     }
+    /// <summary>
+    /// Status codes of a send-list row; the names are what the Status column shows.
+    /// </summary>
+    public enum CANTxStatus
+    {
+        NONE = 0,
+        Sending = 1,
+        HWSendStart = 2,
+        HWSending = 3
+    }
+
+    public class App
+    {
+        public static App app = new App();
+
+        /// <summary>
+        /// The program's folder, ending with a path separator.
+        /// </summary>
+        public string Path;
+
+        public App()
+        {
+            Path = AppDomain.CurrentDomain.BaseDirectory;
+            if (!Path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+            {
+                Path += System.IO.Path.DirectorySeparatorChar;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Reads values from an INI file. Section and key names match case-insensitively.
+    /// </summary>
+    public class IniFiles
+    {
+        private string FileName;
+
+        public IniFiles(string fileName)
+        {
+            FileName = fileName;
+        }
+
+        public string ReadString(string Section, string Key, string Default)
+        {
+            if (!File.Exists(FileName))
+            {
+                return Default;
+            }
+
+            bool inSection = false;
+            foreach (string rawLine in File.ReadAllLines(FileName))
+            {
+                string line = rawLine.Trim();
+                if (line.StartsWith("[") && line.EndsWith("]"))
+                {
+                    inSection = string.Equals(line.Substring(1, line.Length - 2).Trim(), Section, StringComparison.OrdinalIgnoreCase);
+                }
+                else if (inSection)
+                {
+                    int pos = line.IndexOf('=');
+                    if (pos > 0 && string.Equals(line.Substring(0, pos).Trim(), Key, StringComparison.OrdinalIgnoreCase))
+                    {
+                        return line.Substring(pos + 1).Trim();
+                    }
+                }
+            }
+            return Default;
+        }
+    }
+
     public class CANTxFrame
     {
         public byte MODE;

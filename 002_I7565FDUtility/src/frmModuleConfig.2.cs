@@ -531,7 +531,7 @@ namespace I_7565_FD_Utility
             uint[] CAN1EXTStartID, CAN1EXTEndID;
 
             iRet = CAN_FD.CANFD_GetCANGlobalFilter((ushort)CANFD_DEVID,
-                0, ref CAN1RejectRFS, ref CAN1RejectRFE, ref CAN1STDFIDListSize, ref CAN1EXTFIDListSize);
+                1, ref CAN1RejectRFS, ref CAN1RejectRFE, ref CAN1STDFIDListSize, ref CAN1EXTFIDListSize);
             if (iRet == 0) {
                 if (tabctlCANIDlist_P1.SelectedTab == tabctlCANIDlist_P1.TabPages["tabPageSTD_P1"]) {
                     // Buffers match the 128-entry cap that Add enforces.
@@ -539,7 +539,7 @@ namespace I_7565_FD_Utility
                     CAN1STDEndID = new ushort[128];
                     
                     iRet = CAN_FD.CANFD_GetCANSTDIDFilter((ushort)CANFD_DEVID,
-                        0, CAN1STDStartID, CAN1STDEndID);
+                        1, CAN1STDStartID, CAN1STDEndID);
                     // If this call fails, the grid, the table and the frames keep their previous
                     // contents.
                     if (iRet == 0) {
@@ -597,7 +597,7 @@ namespace I_7565_FD_Utility
                     CAN1EXTEndID = new uint[64];
                     
                     iRet = CAN_FD.CANFD_GetCANEXTIDFilter((ushort)CANFD_DEVID,
-                        0, CAN1EXTStartID, CAN1EXTEndID);
+                        1, CAN1EXTStartID, CAN1EXTEndID);
                     if (iRet == 0) {
                         dgvEXTCANID_P1.Rows.Clear();
                         DataTable_CAN1EXTDGV.Rows.Clear();

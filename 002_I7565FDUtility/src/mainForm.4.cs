@@ -601,7 +601,7 @@ namespace I_7565_FD_Utility
                                                     // column shows the arrival time.
                                                     MsgValid = 1;
                                                     CANRowIdx = 1;
-                                                    strTimeStamp = String.Format("{0}.{1:0000}", TimeSec, TimeuSec);
+                                                    strTimeStamp = String.Format("{0}.{1:000000}", TimeSec, TimeuSec);
                                                     CAN1RxFrame[RowIdx].MsgValid = true;
                                                     CAN1RxFrame[RowIdx].Num = 1;
                                                     CAN1RxFrame[RowIdx].ID = ID;
@@ -652,7 +652,7 @@ namespace I_7565_FD_Utility
                                                 {
                                                     MsgValid = 1;
                                                     CANRowIdx = 1;
-                                                    strTimeStamp = String.Format("{0}.{1:0000}", TimeSec, TimeuSec);
+                                                    strTimeStamp = String.Format("{0}.{1:000000}", TimeSec, TimeuSec);
                                                     CAN2RxFrame[RowIdx].MsgValid = true;
                                                     CAN2RxFrame[RowIdx].Num = 1;
                                                     CAN2RxFrame[RowIdx].ID = ID;

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using CAN_FD_SDK;
+using CAN_FD_Net;
 using System.Runtime.InteropServices;
 using System.IO;
 using System.Threading;
@@ -194,6 +194,14 @@ namespace I_7565_FD_Utility
         /// </summary>
         public bool NonISOMode_P2 = false;
 
+        //--Connect視窗設定的各Port參數
+        public bool PortEnable_P1 = false;
+        public bool PortEnable_P2 = false;
+        public uint ArbitrationBaudRate_P1 = 0; //--bps
+        public uint ArbitrationBaudRate_P2 = 0; //--bps
+        public uint DataPhaseBaudRate_P1 = 0;   //--bps
+        public uint DataPhaseBaudRate_P2 = 0;   //--bps
+
         //--模組組態設定
         frmModuleConfig frmModuleConfig;
 
@@ -223,6 +231,14 @@ namespace I_7565_FD_Utility
         DataTable DataTable_CAN2TxDGV; //--輸出:訊息區(CAN2)
         DataTable DataTable_CAN1RxDGV; //--輸入:訊息區(CAN1)
         DataTable DataTable_CAN2RxDGV; //--輸入:訊息區(CAN2)
+        public int CAN1TxDGV_SelectedRowNo = -1; //--Port1-DGV-Tx-Data 選取列(-1:未選取)
+        public int CAN2TxDGV_SelectedRowNo = -1; //--Port2-DGV-Tx-Data 選取列(-1:未選取)
+        public CANTxFrame[] CAN1TxFrame = new CANTxFrame[MaxSuppCANTxCmdNum];
+        public CANTxFrame[] CAN2TxFrame = new CANTxFrame[MaxSuppCANTxCmdNum];
+        public CANRxFrame[] CAN1RxFrame = new CANRxFrame[MaxSuppCANRxCmdNum]; //--Overwrite模式:每個ID一列
+        public CANRxFrame[] CAN2RxFrame = new CANRxFrame[MaxSuppCANRxCmdNum];
+        //--DLC碼(0~15)對應的資料位元組數
+        public static readonly byte[] CANFD_DLC2DBN = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 12, 16, 20, 24, 32, 48, 64 };
 
         //--[CAN-FD Port1','Port2]-收發處理程序宣告(Threads)
         Thread Thread_C1Rx_RTimeDataToDGV;  //--輸入訊息(CAN-1-Port-RX):DataGrideView刷新執行緒
@@ -235,6 +251,8 @@ namespace I_7565_FD_Utility
         private bool ThreadFlag_C2Rx_ClearDGV = false; //--CAN2的Rx-DGV清除處理干預
         private bool ThreadFlag_C1Rx_RxPause = false;  //--CAN1的Rx-DGV-暫停/繼續Rx收取處理(送出端為除能狀態)
         private bool ThreadFlag_C2Rx_RxPause = false;  //--CAN2的Rx-DGV-暫停/繼續Rx收取處理(送出端為除能狀態)
+        private bool ThreadFlag_C1Rx_Scrolling = true; //--CAN1的Rx-DGV自動捲動(與chkRecvMsg_P1_Scroll同步)
+        private bool ThreadFlag_C2Rx_Scrolling = true; //--CAN2的Rx-DGV自動捲動(與chkRecvMsg_P2_Scroll同步)
 
         Thread Thread_C1Tx_DGVDataToCAN;    //--進階傳送:定時週期觸發，以及其他注入條件
         Thread Thread_C2Tx_DGVDataToCAN;    //--進階傳送:定時週期觸發，以及其他注入條件 
