@@ -42,9 +42,22 @@ namespace I7565FDUtility.Tests
             }
         }
 
+        /// <summary>Brings up the tab pages that hold the button, as a user must, and clicks it.</summary>
         public static void Click(Control root, string button)
         {
-            Find<Button>(root, button).PerformClick();
+            Find<Button>(Reveal(root, button), button).PerformClick();
+        }
+
+        public static Control Reveal(Control root, string name)
+        {
+            for (Control p = Find<Control>(root, name).Parent; p != null; p = p.Parent)
+            {
+                if (p is TabPage)
+                {
+                    ((TabControl)p.Parent).SelectedTab = (TabPage)p;
+                }
+            }
+            return root;
         }
 
         public static void Pump(int ms)
@@ -219,16 +232,9 @@ namespace I7565FDUtility.Tests
         /// <summary>Brings up the port tab that holds the control and tells whether it shows.</summary>
         public bool Shown(string name)
         {
-            Control c = this[name];
-            for (Control p = c.Parent; p != null; p = p.Parent)
-            {
-                if (p is TabPage)
-                {
-                    ((TabControl)p.Parent).SelectedTab = (TabPage)p;
-                }
-            }
+            Ui.Reveal(Main, name);
             Ui.Pump(20);
-            return c.Visible;
+            return this[name].Visible;
         }
 
         public ToolStripMenuItem Menu(string name)
@@ -264,6 +270,11 @@ namespace I7565FDUtility.Tests
                     Main.tspDisconnect_Click(null, null);
                 }
                 Main.Dispose();
+            }
+            else if (Main.SelectedDeviceOpen)
+            {
+                // File > Exit ends the program; the module closes with the process.
+                CAN_FD_Net.CAN_FD.CANFD_CloseDevice(Main.CANFD_DEVID);
             }
             Dialogs.Dispose();
             Ui.Pump(50);
