@@ -25,6 +25,14 @@ namespace I_7565_FD_Utility
                 CAN2RxFrame[i] = new CANRxFrame();
             }
 
+            // The port threads ask these controls whether to Invoke. Under Mono the answer is only
+            // right once a control has its handle, and the Port 2 page starts hidden.
+            foreach (Control ctl in new Control[] { dgvRecvMsg_P2, txtRecvMsg_P2_RecvCnt, dgvSendMsg_P2,
+                                                    txtSendMsg_P2_SendCnt, btnSendMsg_P2_Send, btnSendMsg_P2_HWSend })
+            {
+                IntPtr hwnd = ctl.Handle;
+            }
+
             // FDF index 0 refills the DLC list with 0..8 and selects 8.
             cboSendMsg_P1_Mode.SelectedIndex = 0;
             cboSendMsg_P1_RTR.SelectedIndex = 0;
@@ -244,6 +252,7 @@ namespace I_7565_FD_Utility
         {
             XmlDocument myXmlDocument = new XmlDocument();
             string RootPath = App.app.Path + "Language.xml";
+            myXmlDocument.PreserveWhitespace = true;
             myXmlDocument.Load(RootPath);
             myXmlDocument.DocumentElement["Language_Init"].InnerText = strLanguage;
             myXmlDocument.Save(RootPath);

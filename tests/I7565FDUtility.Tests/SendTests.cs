@@ -85,7 +85,7 @@ namespace I7565FDUtility.Tests
         {
             using (Session s = new Session())
             {
-                s.AddFrame(1, 0, "0A0", 0, 8, "01", "1");
+                s.AddFrame(1, 0, "0A0", 0, 8, "01", "20");
                 Ui.Find<CheckBox>(s.Main, "chkHWSendCnt_P1").Checked = true;
                 s["txtHWSendCnt_P1"].Text = "5";
                 Ui.Click(s.Main, "btnSendMsg_P1_HWSend");
@@ -104,7 +104,9 @@ namespace I7565FDUtility.Tests
                 CAN_FD.CANFD_GetCANHWSendMode(s.Main.CANFD_DEVID, 1, ref mode);
                 Assert.Equal(0, mode);
                 Ui.Pump(300);
-                Assert.True(int.Parse(s["txtRecvMsg_P2_RecvCnt"].Text) < 100005);
+                string received = s["txtRecvMsg_P2_RecvCnt"].Text;
+                Ui.Pump(300);
+                Assert.Equal(received, s["txtRecvMsg_P2_RecvCnt"].Text);
             }
         }
     }
