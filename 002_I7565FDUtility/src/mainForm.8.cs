@@ -45,7 +45,9 @@ namespace I_7565_FD_Utility
             myXmlDocument.Load(App.app.Path + "Language.xml");
             string strLanguage = myXmlDocument.DocumentElement["Language_Init"].InnerText;
             ChangeLanguage(strLanguage);
-            LanguageInit(strLanguage);
+            tspLanguage_EN.Checked = (strLanguage == "EN");
+            tspLanguage_TC.Checked = (strLanguage == "TC");
+            tspLanguage_SC.Checked = (strLanguage == "SC");
         }
 
         private void mainForm_Shown(object sender, EventArgs e)
