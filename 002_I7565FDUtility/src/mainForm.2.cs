@@ -544,7 +544,7 @@ namespace I_7565_FD_Utility
             dataGridViewCellStyle13.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             dataGridViewCellStyle13.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.dgvRecvMsg_P1.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle13;
-            this.dgvRecvMsg_P1.ColumnHeadersHeight = 18;
+            this.dgvRecvMsg_P1.ColumnHeadersHeight = 20;
             this.dgvRecvMsg_P1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             dataGridViewCellStyle14.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle14.BackColor = System.Drawing.SystemColors.Window;
@@ -573,7 +573,7 @@ namespace I_7565_FD_Utility
             this.dgvRecvMsg_P1.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             dataGridViewCellStyle16.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             this.dgvRecvMsg_P1.RowsDefaultCellStyle = dataGridViewCellStyle16;
-            this.dgvRecvMsg_P1.RowTemplate.Height = 20;
+            this.dgvRecvMsg_P1.RowTemplate.Height = 24;
             this.dgvRecvMsg_P1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvRecvMsg_P1.ShowCellErrors = false;
             this.dgvRecvMsg_P1.ShowCellToolTips = false;
@@ -680,7 +680,7 @@ namespace I_7565_FD_Utility
             this.dgvSendMsg_P1.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             dataGridViewCellStyle20.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             this.dgvSendMsg_P1.RowsDefaultCellStyle = dataGridViewCellStyle20;
-            this.dgvSendMsg_P1.RowTemplate.Height = 20;
+            this.dgvSendMsg_P1.RowTemplate.Height = 24;
             this.dgvSendMsg_P1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvSendMsg_P1.ShowCellErrors = false;
             this.dgvSendMsg_P1.ShowCellToolTips = false;
@@ -1151,7 +1151,7 @@ namespace I_7565_FD_Utility
             dataGridViewCellStyle9.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             dataGridViewCellStyle9.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.dgvRecvMsg_P2.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle9;
-            this.dgvRecvMsg_P2.ColumnHeadersHeight = 18;
+            this.dgvRecvMsg_P2.ColumnHeadersHeight = 20;
             this.dgvRecvMsg_P2.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             dataGridViewCellStyle10.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle10.BackColor = System.Drawing.SystemColors.Window;
@@ -1180,7 +1180,7 @@ namespace I_7565_FD_Utility
             this.dgvRecvMsg_P2.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             dataGridViewCellStyle22.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             this.dgvRecvMsg_P2.RowsDefaultCellStyle = dataGridViewCellStyle22;
-            this.dgvRecvMsg_P2.RowTemplate.Height = 20;
+            this.dgvRecvMsg_P2.RowTemplate.Height = 24;
             this.dgvRecvMsg_P2.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvRecvMsg_P2.ShowCellErrors = false;
             this.dgvRecvMsg_P2.ShowCellToolTips = false;
@@ -1286,7 +1286,7 @@ namespace I_7565_FD_Utility
             this.dgvSendMsg_P2.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             dataGridViewCellStyle28.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             this.dgvSendMsg_P2.RowsDefaultCellStyle = dataGridViewCellStyle28;
-            this.dgvSendMsg_P2.RowTemplate.Height = 20;
+            this.dgvSendMsg_P2.RowTemplate.Height = 24;
             this.dgvSendMsg_P2.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvSendMsg_P2.ShowCellErrors = false;
             this.dgvSendMsg_P2.ShowCellToolTips = false;
