@@ -335,6 +335,9 @@ namespace I_7565_FD_Utility
                 // The count drops only after the shift. The last grid row is then removed, because
                 // its contents already sit one row higher.
                 CAN1TxDGV_RowNo--;
+                // The freed last slot gets its own frame: the clone above still shares its DATA
+                // array with the frame that moved up out of it.
+                CAN1TxFrame[CAN1TxDGV_RowNo] = new CANTxFrame();
                 dgvSendMsg_P1.Rows.RemoveAt((int)CAN1TxDGV_RowNo);
                 // Keeps the selection inside the shorter table. With 3 rows and row 2 selected,
                 // the count becomes 2 and the selection becomes 1. Deleting the only row leaves
@@ -416,6 +419,9 @@ namespace I_7565_FD_Utility
                 // Same as port 1: shrink the count, drop the now-duplicate last grid row, then
                 // pull the selection back into range.
                 CAN2TxDGV_RowNo--;
+                // The freed last slot gets its own frame: the clone above still shares its DATA
+                // array with the frame that moved up out of it.
+                CAN2TxFrame[CAN2TxDGV_RowNo] = new CANTxFrame();
                 dgvSendMsg_P2.Rows.RemoveAt((int)CAN2TxDGV_RowNo);
                 if (CAN2TxDGV_SelectedRowNo >= CAN2TxDGV_RowNo)
                 {

@@ -43,6 +43,14 @@ namespace I7565FDUtility.Tests
                 Assert.Single(s.Dialogs.Messages);
                 Assert.Equal(1, Ui.Find<DataGridView>(s.Main, "dgvSendMsg_P1").RowCount);
 
+                // An Add after Delete leaves the moved-up row's bytes as its grid row shows them.
+                s.AddFrame(1, 0, "456", 0, 1, "5A", "0");
+                Ui.ClickCell(s.Main, "dgvSendMsg_P1", 0);
+                Ui.Click(s.Main, "btnSendMsg_P1_Send");
+                Ui.WaitFor(() => s.RxRows(2) > 0, "the moved-up row on port 2");
+                Ui.Click(s.Main, "btnSendMsg_P1_Send");
+                Assert.Equal("01-02-03-04-05-06-07-08", Ui.Cell(s.Main, "dgvRecvMsg_P2", 0, 6));
+
                 Ui.Click(s.Main, "btnSendMsg_P1_DelTable");
                 Assert.Equal(0, Ui.Find<DataGridView>(s.Main, "dgvSendMsg_P1").RowCount);
                 Assert.Equal(-1, s.Main.CAN1TxDGV_SelectedRowNo);
