@@ -33,6 +33,13 @@ namespace I_7565_FD_Utility
                 IntPtr hwnd = ctl.Handle;
             }
 
+            // Both ports' lists exist from the start, so Save Received Data and Load Configuration
+            // also work for a port that was never connected enabled.
+            SetCANTxDGV_Initialize(1, true);
+            SetCANTxDGV_Initialize(2, true);
+            SetCANRxDGV_Initialize(1, true, true);
+            SetCANRxDGV_Initialize(2, true, true);
+
             // FDF index 0 refills the DLC list with 0..8 and selects 8.
             cboSendMsg_P1_Mode.SelectedIndex = 0;
             cboSendMsg_P1_RTR.SelectedIndex = 0;

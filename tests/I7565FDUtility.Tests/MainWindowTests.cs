@@ -118,6 +118,41 @@ namespace I7565FDUtility.Tests
         }
 
         [Fact]
+        public void Port2NeverEnabled_SaveReceivedDataWritesHeaderOnly_LoadFillsBothSendLists()
+        {
+            string data = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            string config = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".ini");
+            try
+            {
+                using (Session s = new Session(d =>
+                {
+                    Ui.Find<CheckBox>(d, "chkEnable_P2").Checked = false;
+                    Ui.Click(d, "btnConnect");
+                }))
+                {
+                    Ui.Find<TabControl>(s.Main, "tabCtl_CANPort").SelectedIndex = 1;
+                    s.Dialogs.File(data);
+                    s.Menu("tspsaveReceivedData").PerformClick();
+                    Assert.Equal(new[] { "\"     No  MODE    ID(hex)  RTR  FDF  DL    TimeStamp(sec)  DATA\"", "" },
+                                 File.ReadAllLines(data));
+
+                    File.WriteAllText(config, "[ModuleName]\nName=I-7565-FD\n[CAN1_TxNum]\nTxNum=1\n[CAN1_Tx0]\nID=291\n" +
+                                              "[CAN2_TxNum]\nTxNum=1\n[CAN2_Tx0]\nID=511\n");
+                    s.Dialogs.File(config);
+                    s.Menu("tsploadConfiguration").PerformClick();
+                    Assert.Null(s.Dialogs.LastMessage);
+                    Assert.Equal("123", Ui.Cell(s.Main, "dgvSendMsg_P1", 0, 2));
+                    Assert.Equal("1FF", Ui.Cell(s.Main, "dgvSendMsg_P2", 0, 2));
+                }
+            }
+            finally
+            {
+                File.Delete(data);
+                File.Delete(config);
+            }
+        }
+
+        [Fact]
         public void Configuration_LoadRefusesOtherModule_ReadsSectionsAndKeysInAnyCase()
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".ini");
