@@ -243,15 +243,16 @@ namespace I_7565_FD_Utility
 				tmrModuleAlive.Enabled = false;
 			}
 
-			// The child forms are disposed so they cannot act on the closed device.
+			// The child forms are closed so they cannot act on the closed device. Closing, unlike
+			// disposing, a form that is shown modally also enables this window again.
 			if( frmModuleConfig != null )
 			{
-				frmModuleConfig.Dispose();
+				frmModuleConfig.Close();
 			}
 			
 			if( frmAboutBox != null )
 			{
-				frmAboutBox.Dispose();
+				frmAboutBox.Close();
 			}
 
 			tabCtl_CANPort_SelectedIndexChanged( null, null );

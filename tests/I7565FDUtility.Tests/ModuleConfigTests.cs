@@ -245,6 +245,12 @@ namespace I7565FDUtility.Tests
                 CAN_FD.CANFD_ResetModule(h);
                 CAN_FD.CANFD_CloseDevice(h);
                 Assert.Equal(new[] { 0, 0, 0, 0 }, filter);
+
+                // The main window is usable again: Connect > Connect to ... connects.
+                Assert.True(s.Main.Enabled);
+                s.Dialogs.Then(d => Ui.Click(d, "btnConnect"));
+                s.Menu("tspConnect").PerformClick();
+                Assert.True(s.Main.SelectedDeviceOpen);
             });
         }
 
