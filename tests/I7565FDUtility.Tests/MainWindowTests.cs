@@ -74,7 +74,7 @@ namespace I7565FDUtility.Tests
                 });
                 s.Menu("tspAbout").PerformClick();
                 Assert.Equal("Version " + typeof(mainForm).Assembly.GetName().Version, version);
-                Assert.False(((Form)Ui.Field(s.Main, "frmAboutBox")).Visible);
+                Assert.Equal(DialogResult.OK, ((Form)Ui.Field(s.Main, "frmAboutBox")).DialogResult);
 
                 s.Menu("tspExit").PerformClick();
                 Assert.True(s.Main.IsDisposed);

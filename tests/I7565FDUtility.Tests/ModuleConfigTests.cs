@@ -210,6 +210,7 @@ namespace I7565FDUtility.Tests
         public void Commands_ShowFirmwareVersion_StatusOfSelectedPort_AndTraffic()
         {
             string[] fw = null, status = null, traffic = null;
+            ushort[] rates = null;
             Run((s, h) =>
             {
                 Assert.Equal(0, CAN_FD.CANFD_SetCANOPMode(h, 2, 1, 1, 1));   // port 2 alone non-ISO: status 0x7
@@ -218,13 +219,19 @@ namespace I7565FDUtility.Tests
                     fw = Command(cfg, 0);
                     Show(cfg, "tabPage2");
                     status = Command(cfg, 1);
+                    // A steady repeat from port 2 gives port 1 a frame rate that port 2 lacks.
+                    Assert.Equal(0, CAN_FD.CANFD_SetCANHWSendMsg(h, 2, 0, 0x100, 0, 0, 0, new byte[64], 100, 100000));
+                    Assert.Equal(0, CAN_FD.CANFD_SetCANHWSendMode(h, 2, 1));
+                    Ui.WaitFor(() => Fps(h, 1) > 0, "port 1's frame rate");
                     Show(cfg, "tabPage1");
+                    ushort before = Fps(h, 1);
                     traffic = Command(cfg, 2);
+                    rates = new[] { before, Fps(h, 1) };
                 });
             });
             Assert.Equal(new[] { "Module FW Ver = v1.02" }, fw);
             Assert.Equal(new[] { "CAN2 Status = 0x00000007", "CAN2 Error Counter = 0x00000000", "CAN2 Buffer Status = 0x00000000" }, status);
-            Assert.Matches(@"^CAN1 Rx FPS = \d+$", Assert.Single(traffic));
+            Assert.Contains(Assert.Single(traffic), rates.Select(r => "CAN1 Rx FPS = " + r));
         }
 
         [Fact]
@@ -357,6 +364,13 @@ namespace I7565FDUtility.Tests
             ushort std = 9, ext = 9;
             Assert.Equal(0, CAN_FD.CANFD_GetCANGlobalFilter(h, port, ref rfs, ref rfe, ref std, ref ext));
             return new[] { (int)rfs, (int)rfe, (int)std, (int)ext };
+        }
+
+        private static ushort Fps(ushort h, byte port)
+        {
+            ushort fps = 0;
+            Assert.Equal(0, CAN_FD.CANFD_GetCANRxFramePerSec(h, port, ref fps));
+            return fps;
         }
 
         private static string[] Command(Form cfg, int option)

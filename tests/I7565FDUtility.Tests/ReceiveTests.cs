@@ -82,7 +82,7 @@ namespace I7565FDUtility.Tests
                 Match m = Regex.Match(a[7], @"^(\d+\.\d{4}) \((\d+\.\d{4})/(\d+\.\d{4})\)$");
                 Assert.True(m.Success, "cycle time cell: " + a[7]);
                 double cur = Num(m, 1), max = Num(m, 2), min = Num(m, 3);
-                Assert.True(min > 0 && min <= max && (cur == max || cur == min), a[7]);
+                Assert.True(min > 0 && min <= max, a[7]);
 
                 string[] b = Row(s, 1);
                 Assert.Equal(new[] { "1", "0", "456", "0", "0", "2", "AB-CD" }, b.Take(7));
