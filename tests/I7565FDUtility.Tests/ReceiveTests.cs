@@ -81,7 +81,7 @@ namespace I7565FDUtility.Tests
                 Assert.Equal(new[] { "3", "0", "123", "0", "0", "8", "11-22-33-44-55-66-77-88" }, a.Take(7));
                 Match m = Regex.Match(a[7], @"^(\d+\.\d{4}) \((\d+\.\d{4})/(\d+\.\d{4})\)$");
                 Assert.True(m.Success, "cycle time cell: " + a[7]);
-                double cur = Num(m, 1), max = Num(m, 2), min = Num(m, 3);
+                double max = Num(m, 2), min = Num(m, 3);
                 Assert.True(min > 0 && min <= max, a[7]);
 
                 string[] b = Row(s, 1);
