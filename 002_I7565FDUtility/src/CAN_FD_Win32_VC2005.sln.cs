@@ -71,16 +71,16 @@ namespace I_7565_FD_Utility
                         strVal1 = inif.ReadString(key, defStr, null);
                         if (strVal1 != null)
                             uTmpVal =  Convert.ToUInt16(strVal1);
-                        for (int i = 0; i < uTmpVal; i++)
+                        for (int i = 0, n = 0; n < uTmpVal; n++)
                         {
-                            key = "STDFilterCID_" + Convert.ToString(i);
+                            key = "STDFilterCID_" + Convert.ToString(n);
                             defStr = "CID1";
                             strVal1 = inif.ReadString(key, defStr, null);
                             defStr = "CID2";
                             strVal2 = inif.ReadString(key, defStr, null);
-                            // An entry missing either bound is skipped and leaves a gap in the
-                            // rows. The first grid column is the entry index, not the row
-                            // position.
+                            // An entry missing either bound is skipped. The rows that are added
+                            // stay numbered 0, 1, 2, ... (i) with no gap, and the count follows
+                            // each added row.
                             if ((strVal1 != null) && (strVal2 != null))
                             {
                                 // Bounds are parsed as decimal text and shown as hex.
@@ -104,10 +104,9 @@ namespace I_7565_FD_Utility
                                     CAN2STDFrame[i].str_canid_start,
                                     CAN2STDFrame[i].str_canid_end
                                 });
+                                CAN2STDDGV_RowNo = (uint)++i;
                             }
                         }
-                        // Set to the declared count even when some entries were skipped.
-                        CAN2STDDGV_RowNo = uTmpVal;
 
                         dgvEXTCANID_P2.Rows.Clear();
                         DataTable_CAN2EXTDGV.Rows.Clear();
@@ -125,9 +124,9 @@ namespace I_7565_FD_Utility
                         strVal1 = inif.ReadString(key, defStr, null);
                         if (strVal1 != null)
                             uTmpVal = Convert.ToUInt16(strVal1);
-                        for (int i = 0; i < uTmpVal; i++)
+                        for (int i = 0, n = 0; n < uTmpVal; n++)
                         {
-                            key = "EXTFilterCID_" + Convert.ToString(i);
+                            key = "EXTFilterCID_" + Convert.ToString(n);
                             defStr = "CID1";
                             strVal1 = inif.ReadString(key, defStr, null);
                             defStr = "CID2";
@@ -153,9 +152,9 @@ namespace I_7565_FD_Utility
                                     CAN2EXTFrame[i].str_canid_start,
                                     CAN2EXTFrame[i].str_canid_end
                                 });
+                                CAN2EXTDGV_RowNo = (uint)++i;
                             }
                         }
-                        CAN2EXTDGV_RowNo = uTmpVal;
                     }
                 }
                 catch (Exception ex)

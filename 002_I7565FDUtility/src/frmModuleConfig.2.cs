@@ -7,15 +7,15 @@ namespace I_7565_FD_Utility
     public partial class frmModuleConfig : Form
     {
         /// <summary>
-        /// Runs when the port-1 standard start box loses focus. Both boxes are parsed as hex, so
-        /// empty or non-hex text throws FormatException, and more than eight hex digits throws
-        /// OverflowException. A start above the 11-bit limit 0x7FF is clamped to 7FF. Otherwise a
-        /// start past the end moves the end to 7FF, so the range becomes start..7FF.
+        /// Runs when the port-1 standard start box loses focus. Both boxes are parsed as hex, and
+        /// the box being left counts as 0 when it is empty. A start above the 11-bit limit 0x7FF
+        /// is clamped to 7FF. Otherwise a start past the end moves the end to 7FF, so the range
+        /// becomes start..7FF.
         /// </summary>
         private void txtStartSTDID_P1_Leave(object sender, EventArgs e)
         {
             uint can1stdfid_start, can1stdfid_end;
-            can1stdfid_start = Convert.ToUInt32((string)txtStartSTDID_P1.Text, 16);
+            can1stdfid_start = Convert.ToUInt32((string)txtStartSTDID_P1.Text.PadLeft(1, '0'), 16);
             can1stdfid_end = Convert.ToUInt32((string)txtEndSTDID_P1.Text, 16);
             
             if (can1stdfid_start > 0x07FF) {
@@ -38,7 +38,7 @@ namespace I_7565_FD_Utility
         {
             uint can1stdfid_start, can1stdfid_end;
             can1stdfid_start = Convert.ToUInt32((string)txtStartSTDID_P1.Text, 16);
-            can1stdfid_end = Convert.ToUInt32((string)txtEndSTDID_P1.Text, 16);
+            can1stdfid_end = Convert.ToUInt32((string)txtEndSTDID_P1.Text.PadLeft(1, '0'), 16);
             
             if (can1stdfid_end > 0x07FF) {
                 txtEndSTDID_P1.Text = "7FF";
@@ -75,7 +75,7 @@ namespace I_7565_FD_Utility
         private void txtStartEXTID_P1_Leave(object sender, EventArgs e)
         {
             uint can1extfid_start, can1extfid_end;
-            can1extfid_start = Convert.ToUInt32((string)txtStartEXTID_P1.Text, 16);
+            can1extfid_start = Convert.ToUInt32((string)txtStartEXTID_P1.Text.PadLeft(1, '0'), 16);
             can1extfid_end = Convert.ToUInt32((string)txtEndEXTID_P1.Text, 16);
             
             if (can1extfid_start > 0x1FFFFFFF) {
@@ -97,7 +97,7 @@ namespace I_7565_FD_Utility
         {
             uint can1extfid_start, can1extfid_end;
             can1extfid_start = Convert.ToUInt32((string)txtStartEXTID_P1.Text, 16);
-            can1extfid_end = Convert.ToUInt32((string)txtEndEXTID_P1.Text, 16);
+            can1extfid_end = Convert.ToUInt32((string)txtEndEXTID_P1.Text.PadLeft(1, '0'), 16);
             
             if (can1extfid_end > 0x1FFFFFFF) {
                 txtEndEXTID_P1.Text = "1FFFFFFF";
@@ -128,7 +128,7 @@ namespace I_7565_FD_Utility
         private void txtStartSTDID_P2_Leave(object sender, EventArgs e)
         {
             uint can2stdfid_start, can2stdfid_end;
-            can2stdfid_start = Convert.ToUInt32((string)txtStartSTDID_P2.Text, 16);
+            can2stdfid_start = Convert.ToUInt32((string)txtStartSTDID_P2.Text.PadLeft(1, '0'), 16);
             can2stdfid_end = Convert.ToUInt32((string)txtEndSTDID_P2.Text, 16);
             
             if (can2stdfid_start > 0x07FF) {
@@ -145,7 +145,7 @@ namespace I_7565_FD_Utility
         {
             uint can2stdfid_start, can2stdfid_end;
             can2stdfid_start = Convert.ToUInt32((string)txtStartSTDID_P2.Text, 16);
-            can2stdfid_end = Convert.ToUInt32((string)txtEndSTDID_P2.Text, 16);
+            can2stdfid_end = Convert.ToUInt32((string)txtEndSTDID_P2.Text.PadLeft(1, '0'), 16);
             
             if (can2stdfid_end > 0x07FF) {
                 txtEndSTDID_P2.Text = "7FF";
@@ -173,7 +173,7 @@ namespace I_7565_FD_Utility
         private void txtStartEXTID_P2_Leave(object sender, EventArgs e)
         {
             uint can2extfid_start, can2extfid_end;
-            can2extfid_start = Convert.ToUInt32((string)txtStartEXTID_P2.Text, 16);
+            can2extfid_start = Convert.ToUInt32((string)txtStartEXTID_P2.Text.PadLeft(1, '0'), 16);
             can2extfid_end = Convert.ToUInt32((string)txtEndEXTID_P2.Text, 16);
             
             if (can2extfid_start > 0x1FFFFFFF) {
@@ -190,7 +190,7 @@ namespace I_7565_FD_Utility
         {
             uint can2extfid_start, can2extfid_end;
             can2extfid_start = Convert.ToUInt32((string)txtStartEXTID_P2.Text, 16);
-            can2extfid_end = Convert.ToUInt32((string)txtEndEXTID_P2.Text, 16);
+            can2extfid_end = Convert.ToUInt32((string)txtEndEXTID_P2.Text.PadLeft(1, '0'), 16);
             
             if (can2extfid_end > 0x1FFFFFFF) {
                 txtEndEXTID_P2.Text = "1FFFFFFF";

@@ -793,16 +793,17 @@ namespace I_7565_FD_Utility
                                 ListNum = Convert.ToUInt16(value);
                             }
 
-                            for (int i = 0; i < ListNum; i++)
+                            for (int i = 0, n = 0; n < ListNum; n++)
                             {
-                                section = "STDFilterCID_" + Convert.ToString(i);
+                                section = "STDFilterCID_" + Convert.ToString(n);
                                 key = "CID1";
                                 string id1 = ini.ReadString(section, key, null);
                                 key = "CID2";
                                 string id2 = ini.ReadString(section, key, null);
 
-                                // A section missing either key adds no row for that index, and the
-                                // loop still moves on to the next index.
+                                // A section missing either key adds no row, and the loop still moves
+                                // on to the next section. Rows stay numbered 0, 1, 2, ... (i) with no
+                                // gap, as the add, delete and set handlers expect.
                                 if ((id1 != null) && (id2 != null)) // 測試資料是否有誤
                                 {
                                     // Values are parsed as decimal, matching how the save handlers
@@ -825,11 +826,11 @@ namespace I_7565_FD_Utility
                                                                                  CAN1STDFrame[i].CANID_Start, CAN1STDFrame[i].CANID_End});
 
                                     dgvSTDCANID_P1.Rows.Add(new object[] { i, CAN1STDFrame[i].str_canid_start, CAN1STDFrame[i].str_canid_end });
+                                    // Counted as each row is added, so the count matches the rows
+                                    // even when a later entry throws.
+                                    CAN1STDDGV_RowNo = (uint)++i;
                                 }
                             }
-
-                            // Update the current number of records in the DataGridView CAN1STDDGV.
-                            CAN1STDDGV_RowNo = ListNum;
 
                             // The EXT list is reset only after the STD list has loaded without an
                             // exception.
@@ -855,9 +856,9 @@ namespace I_7565_FD_Utility
                                 ListNum = Convert.ToUInt16(value);
                             }
 
-                            for (int i = 0; i < ListNum; i++)
+                            for (int i = 0, n = 0; n < ListNum; n++)
                             {
-                                section = "EXTFilterCID_" + Convert.ToString(i);
+                                section = "EXTFilterCID_" + Convert.ToString(n);
                                 key = "CID1";
                                 string id1 = ini.ReadString(section, key, null);
                                 key = "CID2";
@@ -882,11 +883,9 @@ namespace I_7565_FD_Utility
                                                                                  CAN1EXTFrame[i].CANID_Start, CAN1EXTFrame[i].CANID_End});
 
                                     dgvEXTCANID_P1.Rows.Add(new object[] { i, CAN1EXTFrame[i].str_canid_start, CAN1EXTFrame[i].str_canid_end  });
+                                    CAN1EXTDGV_RowNo = (uint)++i;
                                 }
                             }
-
-                            // Update the current number of records in the DataGridView CAN1EXTDGV.
-                            CAN1EXTDGV_RowNo = ListNum;
                         }
                     }
                     catch (Exception ex)

@@ -808,11 +808,11 @@ namespace I_7565_FD_Utility
         {
             char currChar = e.KeyChar;
 
-            // Only 0-9, a-f, A-F, comma and backspace get through. Setting Handled to true drops
-            // any other character before it reaches the text box. Upper-casing happens in
+            // Only 0-9, a-f, A-F and backspace get through. Setting Handled to true drops any
+            // other character before it reaches the text box. Upper-casing happens in
             // TextChanged rather than here.
             if (!((currChar >= '0' && currChar <= '9') || currChar == '\b' ||
-                (currChar >= 'a' && currChar <= 'f') || (currChar >= 'A' && currChar <= 'F') || currChar == ','
+                (currChar >= 'a' && currChar <= 'f') || (currChar >= 'A' && currChar <= 'F')
                 ))
             {
                 e.Handled = true;

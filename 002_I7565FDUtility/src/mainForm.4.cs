@@ -500,6 +500,8 @@ namespace I_7565_FD_Utility
                                     I_RTR = RxRTR;
                                     I_FDF = RxFDF;
                                     I_DLC = CANFD_DLC2DBN[RxDLC];
+                                    // A classic frame carries at most 8 bytes, as in scroll mode.
+                                    if ((I_FDF == 0) && (I_DLC > 8)) I_DLC = 8;
 
                                     if (I_RTR == 1)  //RTR
                                     {

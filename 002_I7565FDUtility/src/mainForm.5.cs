@@ -416,8 +416,8 @@ namespace I_7565_FD_Utility
 		}
 
 		/// <summary>
-		/// Accepts backspace (8), 'a' to 'f' (97 to 102), 'A' to 'F' (65 to 70), '0' to '9' (48 to
-		/// 57) and ','.
+		/// Accepts backspace (8), 'a' to 'f' (97 to 102), 'A' to 'F' (65 to 70) and '0' to '9' (48
+		/// to 57).
 		/// </summary>
 		private void txtSendMsg_P1_ID_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
@@ -431,10 +431,7 @@ namespace I_7565_FD_Utility
 					{
 						if (keyascii<(char)(48) || keyascii>(char)(57)) 
 						{
-							if (keyascii != ',')
-							{
-								e.Handled=true;
-							}
+							e.Handled=true;
 						}
 					}
 				}
@@ -814,9 +811,10 @@ namespace I_7565_FD_Utility
 					{
 						CAN1TxFrame[CAN1TxDGV_RowNo].DATA[i] = Convert.ToByte( strD[i], 16 );
 					}
+					Array.Clear( CAN1TxFrame[CAN1TxDGV_RowNo].DATA, iLen, 64 - iLen );
 					
 					// The shown length comes from strDLC, not from the number of bytes typed. With
-					// DLC "12" and input "11-22", bytes 2 to 11 are whatever DATA already holds.
+					// DLC "12" and input "11-22", bytes 2 to 11 are 00, cleared above.
 					// BitConverter writes "11-22-..." with the same '-' separator the parser
 					// splits on, so the cell click can load strDATA back into the textbox.
 					CAN1TxFrame[CAN1TxDGV_RowNo].strDATA = 

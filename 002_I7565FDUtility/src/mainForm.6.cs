@@ -43,6 +43,7 @@ namespace I_7565_FD_Utility
                     {
                         CAN2TxFrame[CAN2TxDGV_RowNo].DATA[i] = Convert.ToByte(strdata[i], 16);
                     }
+                    Array.Clear(CAN2TxFrame[CAN2TxDGV_RowNo].DATA, data_length, 64 - data_length);
                     // The shown byte count comes from the DLC text, not from how many bytes were
                     // typed. With DLC "12", DATA[0..11] is formatted, for example "01-02-...-0C".
                     // Non-numeric DLC text throws, and the catch below reports it.
@@ -129,6 +130,7 @@ namespace I_7565_FD_Utility
                     {
                         CAN1TxFrame[i].DATA[j] = Convert.ToByte(strdata[j], 16);
                     }
+                    Array.Clear(CAN1TxFrame[i].DATA, data_length, 64 - data_length);
                     CAN1TxFrame[i].strDATA = BitConverter.ToString(CAN1TxFrame[i].DATA, 0, Convert.ToInt32(CAN1TxFrame[i].strDLC));
 
                     CAN1TxFrame[i].Timer = Convert.ToDouble(txtSendMsg_P1_Timer.Text);
@@ -210,6 +212,7 @@ namespace I_7565_FD_Utility
                     {
                         CAN2TxFrame[i].DATA[j] = Convert.ToByte(strdata[j], 16);
                     }
+                    Array.Clear(CAN2TxFrame[i].DATA, data_length, 64 - data_length);
                     CAN2TxFrame[i].strDATA = BitConverter.ToString(CAN2TxFrame[i].DATA, 0, Convert.ToInt32(CAN2TxFrame[i].strDLC));
 
                     CAN2TxFrame[i].Timer = Convert.ToDouble(txtSendMsg_P2_Timer.Text);

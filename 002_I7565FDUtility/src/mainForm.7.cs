@@ -58,8 +58,14 @@ namespace I_7565_FD_Utility
                 string fileName = openFileDialog.FileName;
                 if (File.Exists(fileName))
                 {
-                    // Both tables are cleared before the file is even checked, so a file rejected
-                    // for its module name still leaves both transmit lists emptied.
+                    // Both tables are cleared before the file is even checked, so their frames and
+                    // rows are kept here and put back by the catch below when the file is rejected.
+                    CANTxFrame[] oldFrames1 = (CANTxFrame[])CAN1TxFrame.Clone();
+                    CANTxFrame[] oldFrames2 = (CANTxFrame[])CAN2TxFrame.Clone();
+                    DataGridViewRow[] oldRows1 = new DataGridViewRow[dgvSendMsg_P1.Rows.Count];
+                    DataGridViewRow[] oldRows2 = new DataGridViewRow[dgvSendMsg_P2.Rows.Count];
+                    dgvSendMsg_P1.Rows.CopyTo(oldRows1, 0);
+                    dgvSendMsg_P2.Rows.CopyTo(oldRows2, 0);
                     btnSendMsg_P1_DelTable_Click(null, null);
                     btnSendMsg_P2_DelTable_Click(null, null);
                     IniFiles iniFiles = new IniFiles(fileName);
@@ -85,8 +91,8 @@ namespace I_7565_FD_Utility
                         if (Val != null)
                         {
                             // TxNum is parsed as a 16-bit value, so a count above 65535 or
-                            // non-numeric text throws. It lands in the catch below, and any rows
-                            // already added for earlier frames or port 1 stay in the grid.
+                            // non-numeric text throws. It lands in the catch below, which puts
+                            // both lists back.
                             NumberOfTx = Convert.ToUInt16(Val);
                         }
                         // Frame sections are numbered from zero, CAN1_Tx0 up to CAN1_Tx{TxNum-1}.
@@ -277,9 +283,16 @@ namespace I_7565_FD_Utility
                     }
                     catch (Exception ex)
                     {
-                        // One bad value stops the whole load at that point: the remaining frames
-                        // of this port and all of port 2 are skipped. There is no rollback of rows
-                        // already added.
+                        // One bad value stops the whole load at that point, and both lists go back
+                        // to what they held before it.
+                        btnSendMsg_P1_DelTable_Click(null, null);
+                        btnSendMsg_P2_DelTable_Click(null, null);
+                        Array.Copy(oldFrames1, CAN1TxFrame, oldFrames1.Length);
+                        Array.Copy(oldFrames2, CAN2TxFrame, oldFrames2.Length);
+                        dgvSendMsg_P1.Rows.AddRange(oldRows1);
+                        dgvSendMsg_P2.Rows.AddRange(oldRows2);
+                        CAN1TxDGV_RowNo = (uint)oldRows1.Length;
+                        CAN2TxDGV_RowNo = (uint)oldRows2.Length;
                         MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                     iniFiles = null;

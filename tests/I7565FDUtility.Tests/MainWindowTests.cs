@@ -160,11 +160,20 @@ namespace I7565FDUtility.Tests
             {
                 using (Session s = new Session())
                 {
-                    File.WriteAllText(path, "[ModuleName]\nName=Other\n[CAN1_TxNum]\nTxNum=1\n[CAN1_Tx0]\nID=291\n");
-                    s.Dialogs.File(path);
-                    s.Menu("tsploadConfiguration").PerformClick();
-                    Assert.Equal("Illegal configuration file", s.Dialogs.LastMessage);
-                    Assert.Equal(0, Ui.Find<DataGridView>(s.Main, "dgvSendMsg_P1").RowCount);
+                    // A file for another module, or one with a bad value, leaves the send list as it was.
+                    s.AddFrame(1, 0, "456", 0, 8, "01", "0");
+                    foreach (string rejected in new[] { "[ModuleName]\nName=Other\n[CAN1_TxNum]\nTxNum=1\n[CAN1_Tx0]\nID=291\n",
+                                                        "[ModuleName]\nName=I-7565-FD\n[CAN1_TxNum]\nTxNum=2\n[CAN1_Tx0]\nID=291\n[CAN1_Tx1]\nID=x\n" })
+                    {
+                        File.WriteAllText(path, rejected);
+                        s.Dialogs.File(path);
+                        s.Menu("tsploadConfiguration").PerformClick();
+                        Assert.Equal(1, Ui.Find<DataGridView>(s.Main, "dgvSendMsg_P1").RowCount);
+                        Assert.Equal("456", Ui.Cell(s.Main, "dgvSendMsg_P1", 0, 2));
+                        Assert.Equal(0x456u, s.Main.CAN1TxFrame[0].ID);
+                    }
+                    Assert.Equal("Illegal configuration file", s.Dialogs.Messages[0]);
+                    Assert.Equal(2, s.Dialogs.Messages.Count);
 
                     File.WriteAllText(path, "[modulename]\nNAME = I-7565-FD\n\n[can1_txnum]\ntxnum=1\n[Can1_Tx0]\nmode=0\nId=291\nstrdlc=1\ndata=05\nd0=5\n");
                     s.Dialogs.File(path);

@@ -65,19 +65,27 @@ namespace I7565FDUtility.Tests
         [Fact]
         public void IdBoxes_LeaveClampsAndOrdersTheRange()
         {
-            string[] steps = { "txtStartSTDID_P1=800", "txtEndSTDID_P1=100", "txtStartSTDID_P1=2a0",
-                               "txtEndEXTID_P2=20000000", "txtEndEXTID_P2=100", "txtStartEXTID_P2=200" };
+            // "box=text" sets the text, "box+keys" types the keys; an emptied box counts as 0.
+            string[] steps = { "txtStartSTDID_P1=800", "txtEndSTDID_P1=100", "txtStartSTDID_P1=2a0", "txtStartSTDID_P1=",
+                               "txtStartSTDID_P1+1,", "txtEndEXTID_P2=20000000", "txtEndEXTID_P2=100", "txtStartEXTID_P2=200" };
             string[] seen = new string[steps.Length];
             Run((s, h) => InConfig(s, cfg =>
             {
                 for (int i = 0; i < steps.Length; i++)
                 {
-                    string box = steps[i].Split('=')[0], pair = box.Substring(box.IndexOf("ID_") - 3);
-                    Ui.Type(cfg, box, steps[i].Split('=')[1]);
+                    string box = steps[i].Split('=', '+')[0], pair = box.Substring(box.IndexOf("ID_") - 3);
+                    if (steps[i].Contains("+"))
+                    {
+                        Ui.Keys(cfg, box, steps[i].Split('+')[1]);
+                    }
+                    else
+                    {
+                        Ui.Type(cfg, box, steps[i].Split('=')[1]);
+                    }
                     seen[i] = Ui.Find<TextBox>(cfg, "txtStart" + pair).Text + "-" + Ui.Find<TextBox>(cfg, "txtEnd" + pair).Text;
                 }
             }));
-            Assert.Equal(new[] { "7FF-7FF", "000-100", "2A0-7FF", "00000000-1FFFFFFF", "00000000-00000100", "00000200-1FFFFFFF" }, seen);
+            Assert.Equal(new[] { "7FF-7FF", "000-100", "2A0-7FF", "000-7FF", "001-7FF", "00000000-1FFFFFFF", "00000000-00000100", "00000200-1FFFFFFF" }, seen);
         }
 
         [Fact]

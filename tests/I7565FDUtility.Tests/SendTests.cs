@@ -15,6 +15,8 @@ namespace I7565FDUtility.Tests
                 Ui.Select(s.Main, "cboSendMsg_P1_Mode", 0);
                 Ui.Type(s.Main, "txtSendMsg_P1_ID", "FFF");
                 Assert.Equal("7FF", s["txtSendMsg_P1_ID"].Text);
+                Ui.Keys(s.Main, "txtSendMsg_P1_ID", "1,");
+                Assert.Equal("001", s["txtSendMsg_P1_ID"].Text);
                 Ui.Select(s.Main, "cboSendMsg_P1_FDF", 1);
                 Assert.Equal(16, Ui.Find<ComboBox>(s.Main, "cboSendMsg_P1_DLC").Items.Count);
 
@@ -30,7 +32,7 @@ namespace I7565FDUtility.Tests
                 Assert.Equal(9, Ui.Find<ComboBox>(s.Main, "cboSendMsg_P1_DLC").SelectedIndex);
                 s["txtSendMsg_P1_Data"].Text = "AA";
                 Ui.Click(s.Main, "btnSendMsg_P1_Modify");
-                Assert.StartsWith("AA-22-00", Ui.Cell(s.Main, "dgvSendMsg_P1", 0, 6));
+                Assert.StartsWith("AA-00-00", Ui.Cell(s.Main, "dgvSendMsg_P1", 0, 6));
 
                 Ui.Click(s.Main, "btnSendMsg_P1_Delete");
                 Assert.Equal(1, Ui.Find<DataGridView>(s.Main, "dgvSendMsg_P1").RowCount);

@@ -89,6 +89,23 @@ namespace I7565FDUtility.Tests
             Raise(tb, "OnLeave", EventArgs.Empty);
         }
 
+        /// <summary>Types keys into an emptied text box as the keyboard does (its KeyPress handler may drop them), then leaves it.</summary>
+        public static void Keys(Control root, string box, string keys)
+        {
+            TextBox tb = Find<TextBox>(root, box);
+            tb.Text = "";
+            foreach (char c in keys)
+            {
+                KeyPressEventArgs e = new KeyPressEventArgs(c);
+                Raise(tb, "OnKeyPress", e);
+                if (!e.Handled)
+                {
+                    tb.Text += c;
+                }
+            }
+            Raise(tb, "OnLeave", EventArgs.Empty);
+        }
+
         public static void Select(Control root, string combo, int index)
         {
             Find<ComboBox>(root, combo).SelectedIndex = index;
