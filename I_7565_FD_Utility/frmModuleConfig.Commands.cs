@@ -17,8 +17,8 @@ namespace I_7565_FD_Utility
         /// </summary>
         private void btnLoadFile_P2_Click(object sender, System.EventArgs e)
         {
-            string key, defStr, strVal1, strVal2;
-            UInt32 uTmpVal = 0;
+            string section, key, strVal1, strVal2;
+            UInt32 ListNum = 0;
 
             System.Windows.Forms.OpenFileDialog dlgFile = new System.Windows.Forms.OpenFileDialog();
 
@@ -38,9 +38,9 @@ namespace I_7565_FD_Utility
                 IniFiles inif = new IniFiles(fname);
                 try
                 {
-                    key = "FileName";
-                    defStr = "Name";
-                    strVal1 = inif.ReadString(key, defStr, null);
+                    section = "FileName";
+                    key = "Name";
+                    strVal1 = inif.ReadString(section, key, null);
                     // Only a file whose FileName entry equals "I-7565-FD_CANID_Filter" is
                     // accepted. Any other value, including null, is rejected before anything is
                     // cleared.
@@ -55,29 +55,29 @@ namespace I_7565_FD_Utility
                         // survives a successful load.
                         dgvSTDCANID_P2.Rows.Clear();
                         DataTable_CAN2STDDGV.Rows.Clear();
-                        for (int idx = 0; idx < 128; idx++)
+                        for (int idx = 0; idx < DGVListSTDSuppMaxRowCount; idx++)
                         {
                             CAN2STDFrame[idx] = new CANFilterListFrame();
                         }
                         CAN2STDDGV_RowNo = 0;
                         CAN2STDDGV_SelectedRowNo = -1;
 
-                        uTmpVal = 0;
+                        ListNum = 0;
+                        section = "STDListNum";
                         key = "STDListNum";
-                        defStr = "STDListNum";
                         // Without an STDListNum value the count stays 0 and the standard list is
                         // left empty. A non-numeric value, or one above 65535, makes
                         // Convert.ToUInt16 throw.
-                        strVal1 = inif.ReadString(key, defStr, null);
+                        strVal1 = inif.ReadString(section, key, null);
                         if (strVal1 != null)
-                            uTmpVal =  Convert.ToUInt16(strVal1);
-                        for (int i = 0, n = 0; n < uTmpVal; n++)
+                            ListNum =  Convert.ToUInt16(strVal1);
+                        for (int i = 0, n = 0; n < ListNum; n++)
                         {
-                            key = "STDFilterCID_" + Convert.ToString(n);
-                            defStr = "CID1";
-                            strVal1 = inif.ReadString(key, defStr, null);
-                            defStr = "CID2";
-                            strVal2 = inif.ReadString(key, defStr, null);
+                            section = "STDFilterCID_" + Convert.ToString(n);
+                            key = "CID1";
+                            strVal1 = inif.ReadString(section, key, null);
+                            key = "CID2";
+                            strVal2 = inif.ReadString(section, key, null);
                             // An entry missing either bound is skipped. The rows that are added
                             // stay numbered 0, 1, 2, ... (i) with no gap, and the count follows
                             // each added row.
@@ -111,26 +111,26 @@ namespace I_7565_FD_Utility
                         dgvEXTCANID_P2.Rows.Clear();
                         DataTable_CAN2EXTDGV.Rows.Clear();
                         // The extended list has 64 slots, half the 128 of the standard list.
-                        for (int idx = 0; idx < 64; idx++)
+                        for (int idx = 0; idx < DGVListEXTSuppMaxRowCount; idx++)
                         {
                             CAN2EXTFrame[idx] = new CANFilterListFrame();
                         }
                         CAN2EXTDGV_RowNo = 0;
                         CAN2EXTDGV_SelectedRowNo = -1;
 
-                        uTmpVal = 0;
+                        ListNum = 0;
+                        section = "EXTListNum";
                         key = "EXTListNum";
-                        defStr = "EXTListNum";
-                        strVal1 = inif.ReadString(key, defStr, null);
+                        strVal1 = inif.ReadString(section, key, null);
                         if (strVal1 != null)
-                            uTmpVal = Convert.ToUInt16(strVal1);
-                        for (int i = 0, n = 0; n < uTmpVal; n++)
+                            ListNum = Convert.ToUInt16(strVal1);
+                        for (int i = 0, n = 0; n < ListNum; n++)
                         {
-                            key = "EXTFilterCID_" + Convert.ToString(n);
-                            defStr = "CID1";
-                            strVal1 = inif.ReadString(key, defStr, null);
-                            defStr = "CID2";
-                            strVal2 = inif.ReadString(key, defStr, null);
+                            section = "EXTFilterCID_" + Convert.ToString(n);
+                            key = "CID1";
+                            strVal1 = inif.ReadString(section, key, null);
+                            key = "CID2";
+                            strVal2 = inif.ReadString(section, key, null);
                             if ((strVal1 != null) && (strVal2 != null))
                             {
                                 CAN2EXTFrame[i].CANID_Start = Convert.ToUInt32(strVal1);
@@ -178,18 +178,15 @@ namespace I_7565_FD_Utility
         private void btnSend_Click(object sender, System.EventArgs e)
 		{
             int iRet = 0;
-            int selData = 0;
             ushort fwVal = 0;
             string strtmp = "";
 
-            UInt32 CAN_STA = 0, REC = 0, uTmpVal32 = 0;
+            UInt32 CAN_STA = 0, REC = 0, BUF_STA = 0;
 
             btnSend.Enabled = false;
             lstResponse.Items.Clear();
 
-            selData = cboConfigOption.SelectedIndex;
-
-            switch (selData)
+            switch (cboConfigOption.SelectedIndex)
             {
                 case 0: // Get FW Version
                     iRet = CAN_FD.CANFD_GetFwVer(CANFD_DEVID, ref fwVal);
@@ -210,14 +207,14 @@ namespace I_7565_FD_Utility
                          // tabPage2 is port 2. Any other tab gives no output.
                          if (tabCtl_CANPortFilter.SelectedTab == tabCtl_CANPortFilter.TabPages["tabPage1"])
                          {
-                             iRet = CAN_FD.CANFD_GetCANStatus(CANFD_DEVID, 1, ref CAN_STA, ref REC, ref uTmpVal32);
+                             iRet = CAN_FD.CANFD_GetCANStatus(CANFD_DEVID, 1, ref CAN_STA, ref REC, ref BUF_STA);
                              if (iRet == 0)
                              {
                                  strtmp = String.Format("CAN1 Status = 0x{0:X8}", CAN_STA);
                                  lstResponse.Items.Add(strtmp);
                                  strtmp = String.Format("CAN1 Error Counter = 0x{0:X8}", REC);
                                  lstResponse.Items.Add(strtmp);
-                                 strtmp = String.Format("CAN1 Buffer Status = 0x{0:X8}", uTmpVal32);
+                                 strtmp = String.Format("CAN1 Buffer Status = 0x{0:X8}", BUF_STA);
                                  lstResponse.Items.Add(strtmp);
                              }
                              else
@@ -228,14 +225,14 @@ namespace I_7565_FD_Utility
                          }
                          else if (tabCtl_CANPortFilter.SelectedTab == tabCtl_CANPortFilter.TabPages["tabPage2"])
                          {
-                             iRet = CAN_FD.CANFD_GetCANStatus(CANFD_DEVID, 2, ref CAN_STA, ref REC, ref uTmpVal32);
+                             iRet = CAN_FD.CANFD_GetCANStatus(CANFD_DEVID, 2, ref CAN_STA, ref REC, ref BUF_STA);
                              if (iRet == 0)
                              {
                                  strtmp = String.Format("CAN2 Status = 0x{0:X8}", CAN_STA);
                                  lstResponse.Items.Add(strtmp);
                                  strtmp = String.Format("CAN2 Error Counter = 0x{0:X8}", REC);
                                  lstResponse.Items.Add(strtmp);
-                                 strtmp = String.Format("CAN2 Buffer Status = 0x{0:X8}", uTmpVal32);
+                                 strtmp = String.Format("CAN2 Buffer Status = 0x{0:X8}", BUF_STA);
                                  lstResponse.Items.Add(strtmp);
                              }
                              else
@@ -305,9 +302,7 @@ namespace I_7565_FD_Utility
 
             if (iRet != 0)
             {
-                string strMSG = String.Format("Re-Initialize CAN1 error. iRet=0x{0:X}", iRet);
-                string strTitle = "Error";
-                System.Windows.Forms.MessageBox.Show(strMSG, strTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                System.Windows.Forms.MessageBox.Show(String.Format("Re-Initialize CAN1 error. iRet=0x{0:X}", iRet), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -317,9 +312,7 @@ namespace I_7565_FD_Utility
 
             if (iRet != 0)
             {
-                string strMSG = String.Format("Re-Initialize CAN2 error. iRet=0x{0:X}", iRet);
-                string strTitle = "Error";
-                System.Windows.Forms.MessageBox.Show(strMSG, strTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                System.Windows.Forms.MessageBox.Show(String.Format("Re-Initialize CAN2 error. iRet=0x{0:X}", iRet), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 	}

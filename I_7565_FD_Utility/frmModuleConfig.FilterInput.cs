@@ -15,8 +15,8 @@ namespace I_7565_FD_Utility
         private void txtStartSTDID_P1_Leave(object sender, EventArgs e)
         {
             uint can1stdfid_start, can1stdfid_end;
-            can1stdfid_start = Convert.ToUInt32((string)txtStartSTDID_P1.Text.PadLeft(1, '0'), 16);
-            can1stdfid_end = Convert.ToUInt32((string)txtEndSTDID_P1.Text, 16);
+            can1stdfid_start = Convert.ToUInt32(txtStartSTDID_P1.Text.PadLeft(1, '0'), 16);
+            can1stdfid_end = Convert.ToUInt32(txtEndSTDID_P1.Text, 16);
             
             if (can1stdfid_start > 0x07FF) {
                 txtStartSTDID_P1.Text = "7FF";
@@ -37,8 +37,8 @@ namespace I_7565_FD_Utility
         private void txtEndSTDID_P1_Leave(object sender, EventArgs e)
         {
             uint can1stdfid_start, can1stdfid_end;
-            can1stdfid_start = Convert.ToUInt32((string)txtStartSTDID_P1.Text, 16);
-            can1stdfid_end = Convert.ToUInt32((string)txtEndSTDID_P1.Text.PadLeft(1, '0'), 16);
+            can1stdfid_start = Convert.ToUInt32(txtStartSTDID_P1.Text, 16);
+            can1stdfid_end = Convert.ToUInt32(txtEndSTDID_P1.Text.PadLeft(1, '0'), 16);
             
             if (can1stdfid_end > 0x07FF) {
                 txtEndSTDID_P1.Text = "7FF";
@@ -75,8 +75,8 @@ namespace I_7565_FD_Utility
         private void txtStartEXTID_P1_Leave(object sender, EventArgs e)
         {
             uint can1extfid_start, can1extfid_end;
-            can1extfid_start = Convert.ToUInt32((string)txtStartEXTID_P1.Text.PadLeft(1, '0'), 16);
-            can1extfid_end = Convert.ToUInt32((string)txtEndEXTID_P1.Text, 16);
+            can1extfid_start = Convert.ToUInt32(txtStartEXTID_P1.Text.PadLeft(1, '0'), 16);
+            can1extfid_end = Convert.ToUInt32(txtEndEXTID_P1.Text, 16);
             
             if (can1extfid_start > 0x1FFFFFFF) {
                 txtStartEXTID_P1.Text = "1FFFFFFF";
@@ -96,8 +96,8 @@ namespace I_7565_FD_Utility
         private void txtEndEXTID_P1_Leave(object sender, EventArgs e)
         {
             uint can1extfid_start, can1extfid_end;
-            can1extfid_start = Convert.ToUInt32((string)txtStartEXTID_P1.Text, 16);
-            can1extfid_end = Convert.ToUInt32((string)txtEndEXTID_P1.Text.PadLeft(1, '0'), 16);
+            can1extfid_start = Convert.ToUInt32(txtStartEXTID_P1.Text, 16);
+            can1extfid_end = Convert.ToUInt32(txtEndEXTID_P1.Text.PadLeft(1, '0'), 16);
             
             if (can1extfid_end > 0x1FFFFFFF) {
                 txtEndEXTID_P1.Text = "1FFFFFFF";
@@ -128,8 +128,8 @@ namespace I_7565_FD_Utility
         private void txtStartSTDID_P2_Leave(object sender, EventArgs e)
         {
             uint can2stdfid_start, can2stdfid_end;
-            can2stdfid_start = Convert.ToUInt32((string)txtStartSTDID_P2.Text.PadLeft(1, '0'), 16);
-            can2stdfid_end = Convert.ToUInt32((string)txtEndSTDID_P2.Text, 16);
+            can2stdfid_start = Convert.ToUInt32(txtStartSTDID_P2.Text.PadLeft(1, '0'), 16);
+            can2stdfid_end = Convert.ToUInt32(txtEndSTDID_P2.Text, 16);
             
             if (can2stdfid_start > 0x07FF) {
                 txtStartSTDID_P2.Text = "7FF";
@@ -144,8 +144,8 @@ namespace I_7565_FD_Utility
         private void txtEndSTDID_P2_Leave(object sender, EventArgs e)
         {
             uint can2stdfid_start, can2stdfid_end;
-            can2stdfid_start = Convert.ToUInt32((string)txtStartSTDID_P2.Text, 16);
-            can2stdfid_end = Convert.ToUInt32((string)txtEndSTDID_P2.Text.PadLeft(1, '0'), 16);
+            can2stdfid_start = Convert.ToUInt32(txtStartSTDID_P2.Text, 16);
+            can2stdfid_end = Convert.ToUInt32(txtEndSTDID_P2.Text.PadLeft(1, '0'), 16);
             
             if (can2stdfid_end > 0x07FF) {
                 txtEndSTDID_P2.Text = "7FF";
@@ -173,8 +173,8 @@ namespace I_7565_FD_Utility
         private void txtStartEXTID_P2_Leave(object sender, EventArgs e)
         {
             uint can2extfid_start, can2extfid_end;
-            can2extfid_start = Convert.ToUInt32((string)txtStartEXTID_P2.Text.PadLeft(1, '0'), 16);
-            can2extfid_end = Convert.ToUInt32((string)txtEndEXTID_P2.Text, 16);
+            can2extfid_start = Convert.ToUInt32(txtStartEXTID_P2.Text.PadLeft(1, '0'), 16);
+            can2extfid_end = Convert.ToUInt32(txtEndEXTID_P2.Text, 16);
             
             if (can2extfid_start > 0x1FFFFFFF) {
                 txtStartEXTID_P2.Text = "1FFFFFFF";
@@ -189,8 +189,8 @@ namespace I_7565_FD_Utility
         private void txtEndEXTID_P2_Leave(object sender, EventArgs e)
         {
             uint can2extfid_start, can2extfid_end;
-            can2extfid_start = Convert.ToUInt32((string)txtStartEXTID_P2.Text, 16);
-            can2extfid_end = Convert.ToUInt32((string)txtEndEXTID_P2.Text.PadLeft(1, '0'), 16);
+            can2extfid_start = Convert.ToUInt32(txtStartEXTID_P2.Text, 16);
+            can2extfid_end = Convert.ToUInt32(txtEndEXTID_P2.Text.PadLeft(1, '0'), 16);
             
             if (can2extfid_end > 0x1FFFFFFF) {
                 txtEndEXTID_P2.Text = "1FFFFFFF";
@@ -214,9 +214,9 @@ namespace I_7565_FD_Utility
             Boolean found_status;
             CANFilterListFrame CANFLF_ID = new CANFilterListFrame();
             
-            if (CAN1STDDGV_RowNo < 128) {
-                can1stdfid_start = Convert.ToUInt32((string)txtStartSTDID_P1.Text, 16);
-                can1stdfid_end =  Convert.ToUInt32((string)txtEndSTDID_P1.Text, 16);
+            if (CAN1STDDGV_RowNo < DGVListSTDSuppMaxRowCount) {
+                can1stdfid_start = Convert.ToUInt32(txtStartSTDID_P1.Text, 16);
+                can1stdfid_end =  Convert.ToUInt32(txtEndSTDID_P1.Text, 16);
                 
                 found_status = false;
                 // The duplicate test compares numbers, not text, so "07" and "007" count as the
@@ -229,8 +229,8 @@ namespace I_7565_FD_Utility
                 }
                 
                 if (found_status == false) {
-                    CANFLF_ID.CANID_Start = Convert.ToUInt32((string)txtStartSTDID_P1.Text, 16);
-                    CANFLF_ID.CANID_End = Convert.ToUInt32((string)txtEndSTDID_P1.Text, 16);
+                    CANFLF_ID.CANID_Start = Convert.ToUInt32(txtStartSTDID_P1.Text, 16);
+                    CANFLF_ID.CANID_End = Convert.ToUInt32(txtEndSTDID_P1.Text, 16);
                     CANFLF_ID.str_canid_start = txtStartSTDID_P1.Text;
                     CANFLF_ID.str_canid_end = txtEndSTDID_P1.Text;
                     // Columns are display start, display end, numeric start and numeric end. The
@@ -276,7 +276,7 @@ namespace I_7565_FD_Utility
             }
             else {
                 // The list is full, so nothing is added or selected.
-                MessageBox.Show(String.Format("Maximum support {0} CAN standard IDs.",  (ushort)128),
+                MessageBox.Show(String.Format("Maximum support {0} CAN standard IDs.",  DGVListSTDSuppMaxRowCount),
                     "Info.", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -291,9 +291,9 @@ namespace I_7565_FD_Utility
             Boolean found_status;
             CANFilterListFrame CANFLF_ID = new CANFilterListFrame();
             
-            if (CAN1EXTDGV_RowNo < 64) {
-                can1extfid_start = Convert.ToUInt32((string)txtStartEXTID_P1.Text, 16);
-                can1extfid_end =  Convert.ToUInt32((string)txtEndEXTID_P1.Text, 16);
+            if (CAN1EXTDGV_RowNo < DGVListEXTSuppMaxRowCount) {
+                can1extfid_start = Convert.ToUInt32(txtStartEXTID_P1.Text, 16);
+                can1extfid_end =  Convert.ToUInt32(txtEndEXTID_P1.Text, 16);
                 
                 found_status = false;
                 for (i = 0; i < CAN1EXTDGV_RowNo; i++) {
@@ -304,8 +304,8 @@ namespace I_7565_FD_Utility
                 }
                 
                 if (found_status == false) {
-                    CANFLF_ID.CANID_Start = Convert.ToUInt32((string)txtStartEXTID_P1.Text, 16);
-                    CANFLF_ID.CANID_End = Convert.ToUInt32((string)txtEndEXTID_P1.Text, 16);
+                    CANFLF_ID.CANID_Start = Convert.ToUInt32(txtStartEXTID_P1.Text, 16);
+                    CANFLF_ID.CANID_End = Convert.ToUInt32(txtEndEXTID_P1.Text, 16);
                     CANFLF_ID.str_canid_start = txtStartEXTID_P1.Text;
                     CANFLF_ID.str_canid_end = txtEndEXTID_P1.Text;
                     DataTable_CAN1EXTDGV.Rows.Add(CANFLF_ID.str_canid_start, CANFLF_ID.str_canid_end,
@@ -338,7 +338,7 @@ namespace I_7565_FD_Utility
                 }
             }
             else {
-                MessageBox.Show(String.Format("Maximum support {0} CAN extended IDs.",  (ushort)64),
+                MessageBox.Show(String.Format("Maximum support {0} CAN extended IDs.",  DGVListEXTSuppMaxRowCount),
                     "Info.", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -353,9 +353,9 @@ namespace I_7565_FD_Utility
             Boolean found_status;
             CANFilterListFrame CANFLF_ID = new CANFilterListFrame();
             
-            if (CAN2STDDGV_RowNo < 128) {
-                can2stdfid_start = Convert.ToUInt32((string)txtStartSTDID_P2.Text, 16);
-                can2stdfid_end =  Convert.ToUInt32((string)txtEndSTDID_P2.Text, 16);
+            if (CAN2STDDGV_RowNo < DGVListSTDSuppMaxRowCount) {
+                can2stdfid_start = Convert.ToUInt32(txtStartSTDID_P2.Text, 16);
+                can2stdfid_end =  Convert.ToUInt32(txtEndSTDID_P2.Text, 16);
                 
                 found_status = false;
                 for (i = 0; i < CAN2STDDGV_RowNo; i++) {
@@ -366,8 +366,8 @@ namespace I_7565_FD_Utility
                 }
                 
                 if (found_status == false) {
-                    CANFLF_ID.CANID_Start = Convert.ToUInt32((string)txtStartSTDID_P2.Text, 16);
-                    CANFLF_ID.CANID_End = Convert.ToUInt32((string)txtEndSTDID_P2.Text, 16);
+                    CANFLF_ID.CANID_Start = Convert.ToUInt32(txtStartSTDID_P2.Text, 16);
+                    CANFLF_ID.CANID_End = Convert.ToUInt32(txtEndSTDID_P2.Text, 16);
                     CANFLF_ID.str_canid_start = txtStartSTDID_P2.Text;
                     CANFLF_ID.str_canid_end = txtEndSTDID_P2.Text;
                     DataTable_CAN2STDDGV.Rows.Add(CANFLF_ID.str_canid_start, CANFLF_ID.str_canid_end,
@@ -400,7 +400,7 @@ namespace I_7565_FD_Utility
                 }
             }
             else {
-                MessageBox.Show(String.Format("Maximum support {0} CAN standard IDs.",  (ushort)128),
+                MessageBox.Show(String.Format("Maximum support {0} CAN standard IDs.",  DGVListSTDSuppMaxRowCount),
                     "Info.", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -415,9 +415,9 @@ namespace I_7565_FD_Utility
             Boolean found_status;
             CANFilterListFrame CANFLF_ID = new CANFilterListFrame();
             
-            if (CAN2EXTDGV_RowNo < 64) {
-                can2extfid_start = Convert.ToUInt32((string)txtStartEXTID_P2.Text, 16);
-                can2extfid_end =  Convert.ToUInt32((string)txtEndEXTID_P2.Text, 16);
+            if (CAN2EXTDGV_RowNo < DGVListEXTSuppMaxRowCount) {
+                can2extfid_start = Convert.ToUInt32(txtStartEXTID_P2.Text, 16);
+                can2extfid_end =  Convert.ToUInt32(txtEndEXTID_P2.Text, 16);
                 
                 found_status = false;
                 for (i = 0; i < CAN2EXTDGV_RowNo; i++) {
@@ -428,8 +428,8 @@ namespace I_7565_FD_Utility
                 }
                 
                 if (found_status == false) {
-                    CANFLF_ID.CANID_Start = Convert.ToUInt32((string)txtStartEXTID_P2.Text, 16);
-                    CANFLF_ID.CANID_End = Convert.ToUInt32((string)txtEndEXTID_P2.Text, 16);
+                    CANFLF_ID.CANID_Start = Convert.ToUInt32(txtStartEXTID_P2.Text, 16);
+                    CANFLF_ID.CANID_End = Convert.ToUInt32(txtEndEXTID_P2.Text, 16);
                     CANFLF_ID.str_canid_start = txtStartEXTID_P2.Text;
                     CANFLF_ID.str_canid_end = txtEndEXTID_P2.Text;
                     DataTable_CAN2EXTDGV.Rows.Add(CANFLF_ID.str_canid_start, CANFLF_ID.str_canid_end,
@@ -462,7 +462,7 @@ namespace I_7565_FD_Utility
                 }
             }
             else {
-                MessageBox.Show(String.Format("Maximum support {0} CAN extended IDs.",  (ushort)64),
+                MessageBox.Show(String.Format("Maximum support {0} CAN extended IDs.",  DGVListEXTSuppMaxRowCount),
                     "Info.", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -530,15 +530,15 @@ namespace I_7565_FD_Utility
             ushort[] CAN1STDStartID, CAN1STDEndID;
             uint[] CAN1EXTStartID, CAN1EXTEndID;
 
-            iRet = CAN_FD.CANFD_GetCANGlobalFilter((ushort)CANFD_DEVID,
+            iRet = CAN_FD.CANFD_GetCANGlobalFilter(CANFD_DEVID,
                 1, ref CAN1RejectRFS, ref CAN1RejectRFE, ref CAN1STDFIDListSize, ref CAN1EXTFIDListSize);
             if (iRet == 0) {
                 if (tabctlCANIDlist_P1.SelectedTab == tabctlCANIDlist_P1.TabPages["tabPageSTD_P1"]) {
                     // Buffers match the 128-entry cap that Add enforces.
-                    CAN1STDStartID = new ushort[128];
-                    CAN1STDEndID = new ushort[128];
+                    CAN1STDStartID = new ushort[DGVListSTDSuppMaxRowCount];
+                    CAN1STDEndID = new ushort[DGVListSTDSuppMaxRowCount];
                     
-                    iRet = CAN_FD.CANFD_GetCANSTDIDFilter((ushort)CANFD_DEVID,
+                    iRet = CAN_FD.CANFD_GetCANSTDIDFilter(CANFD_DEVID,
                         1, CAN1STDStartID, CAN1STDEndID);
                     // If this call fails, the grid, the table and the frames keep their previous
                     // contents.
@@ -548,7 +548,7 @@ namespace I_7565_FD_Utility
                         
                         // All 128 frames are replaced so that slots beyond the new count lose
                         // their old values.
-                        for (i = 0; i < 128; i++) {
+                        for (i = 0; i < DGVListSTDSuppMaxRowCount; i++) {
                             CAN1STDFrame[i] = new CANFilterListFrame();
                         }
                         
@@ -558,8 +558,8 @@ namespace I_7565_FD_Utility
                         
                         // The reported size is clamped to the buffer length, so a size of 200
                         // gives 128 rows.
-                        if (CAN1STDFIDListSize > 128) {
-                            wCount = 128;
+                        if (CAN1STDFIDListSize > DGVListSTDSuppMaxRowCount) {
+                            wCount = DGVListSTDSuppMaxRowCount;
                         }
                         else {
                             wCount = CAN1STDFIDListSize;
@@ -593,16 +593,16 @@ namespace I_7565_FD_Utility
                 else if (tabctlCANIDlist_P1.SelectedTab == tabctlCANIDlist_P1.TabPages["tabPageEXT_P1"]) {
                     // The extended path follows the same steps with 64 entries and 29-bit masking,
                     // so 0xE0000001 shows as "00000001".
-                    CAN1EXTStartID = new uint[64];
-                    CAN1EXTEndID = new uint[64];
+                    CAN1EXTStartID = new uint[DGVListEXTSuppMaxRowCount];
+                    CAN1EXTEndID = new uint[DGVListEXTSuppMaxRowCount];
                     
-                    iRet = CAN_FD.CANFD_GetCANEXTIDFilter((ushort)CANFD_DEVID,
+                    iRet = CAN_FD.CANFD_GetCANEXTIDFilter(CANFD_DEVID,
                         1, CAN1EXTStartID, CAN1EXTEndID);
                     if (iRet == 0) {
                         dgvEXTCANID_P1.Rows.Clear();
                         DataTable_CAN1EXTDGV.Rows.Clear();
                         
-                        for (i = 0; i < 64; i++) {
+                        for (i = 0; i < DGVListEXTSuppMaxRowCount; i++) {
                             CAN1EXTFrame[i] = new CANFilterListFrame();
                         }
                         
@@ -610,8 +610,8 @@ namespace I_7565_FD_Utility
                         CAN1EXTDGV_SelectedRowNo = -1;
                         
                         // The clamp to 64 keeps the loop within the buffers allocated above.
-                        if (CAN1EXTFIDListSize > 64) {
-                            wCount = 64;
+                        if (CAN1EXTFIDListSize > DGVListEXTSuppMaxRowCount) {
+                            wCount = DGVListEXTSuppMaxRowCount;
                         }
                         else {
                             wCount = CAN1EXTFIDListSize;

@@ -15,7 +15,7 @@ namespace I_7565_FD_Utility
         private void btnGetlistID_P2_Click(object sender, EventArgs e)
         {
             int iRet = 0;
-            UInt16 STDIDListSize = 0;
+            UInt16 IDListSize = 0;
 
             // This call fills CAN2STDFIDListSize and CAN2EXTFIDListSize, which bound how many
             // entries are taken from the list read below. If it fails, neither list is read and
@@ -30,8 +30,8 @@ namespace I_7565_FD_Utility
                 {
                     UInt16 i = 0;
 
-                    UInt16[] STDIDStart = new UInt16[128];
-                    UInt16[] STDIDEnd = new UInt16[128];
+                    UInt16[] STDIDStart = new UInt16[DGVListSTDSuppMaxRowCount];
+                    UInt16[] STDIDEnd = new UInt16[DGVListSTDSuppMaxRowCount];
 
                     iRet = CAN_FD.CANFD_GetCANSTDIDFilter(CANFD_DEVID, 2, STDIDStart, STDIDEnd);
 
@@ -43,7 +43,7 @@ namespace I_7565_FD_Utility
                         dgvSTDCANID_P2.Rows.Clear();
                         DataTable_CAN2STDDGV.Rows.Clear();
 
-                        for (i = 0; i < 128; i++)
+                        for (i = 0; i < DGVListSTDSuppMaxRowCount; i++)
                         {
                             CAN2STDFrame[i] = new CANFilterListFrame();
                         }
@@ -52,9 +52,9 @@ namespace I_7565_FD_Utility
 
                         // The local arrays hold 128 entries, so the count reported by the device
                         // is capped. A reported 200 reads as 128 rows.
-                        STDIDListSize = CAN2STDFIDListSize <= 128 ? CAN2STDFIDListSize : (UInt16)128;
+                        IDListSize = CAN2STDFIDListSize <= DGVListSTDSuppMaxRowCount ? CAN2STDFIDListSize : DGVListSTDSuppMaxRowCount;
 
-                        for (i = 0; i < STDIDListSize; i++)
+                        for (i = 0; i < IDListSize; i++)
                         {
                             string str = "";
 
@@ -79,7 +79,7 @@ namespace I_7565_FD_Utility
                         }
 
                         // Update the current number of records in the DataGridView CAN2STDDGV.
-                        CAN2STDDGV_RowNo = STDIDListSize;
+                        CAN2STDDGV_RowNo = IDListSize;
                     }
                     else
                     {
@@ -90,8 +90,8 @@ namespace I_7565_FD_Utility
                 {
                     UInt16 i = 0;
 
-                    UInt32[] EXTIDStart = new UInt32[64];
-                    UInt32[] EXTIDEnd = new UInt32[64];
+                    UInt32[] EXTIDStart = new UInt32[DGVListEXTSuppMaxRowCount];
+                    UInt32[] EXTIDEnd = new UInt32[DGVListEXTSuppMaxRowCount];
 
                     iRet = CAN_FD.CANFD_GetCANEXTIDFilter(CANFD_DEVID, 2, EXTIDStart, EXTIDEnd);
 
@@ -100,7 +100,7 @@ namespace I_7565_FD_Utility
                         dgvEXTCANID_P2.Rows.Clear();
                         DataTable_CAN2EXTDGV.Rows.Clear();
 
-                        for (i = 0; i < 64; i++)
+                        for (i = 0; i < DGVListEXTSuppMaxRowCount; i++)
                         {
                             CAN2EXTFrame[i] = new CANFilterListFrame();
                         }
@@ -108,11 +108,10 @@ namespace I_7565_FD_Utility
                         CAN2EXTDGV_RowNo = 0;
                         CAN2EXTDGV_SelectedRowNo = -1;
 
-                        // STDIDListSize is reused here for the extended count, capped at the
-                        // 64-entry arrays.
-                        STDIDListSize = CAN2EXTFIDListSize <= 64 ? CAN2EXTFIDListSize : (UInt16)64;
+                        // The extended count is capped at the 64-entry arrays.
+                        IDListSize = CAN2EXTFIDListSize <= DGVListEXTSuppMaxRowCount ? CAN2EXTFIDListSize : DGVListEXTSuppMaxRowCount;
 
-                        for (i = 0; i < STDIDListSize; i++)
+                        for (i = 0; i < IDListSize; i++)
                         {
                             string str = "";
 
@@ -137,7 +136,7 @@ namespace I_7565_FD_Utility
                         }
 
                         // Update the current number of records in the DataGridView CAN2EXTDGV.
-                        CAN2EXTDGV_RowNo = STDIDListSize;
+                        CAN2EXTDGV_RowNo = IDListSize;
                     }
                     else
                     {
@@ -164,8 +163,8 @@ namespace I_7565_FD_Utility
             {
                 UInt16 i = 0;
 
-                UInt16[] STDIDStart = new UInt16[128];
-                UInt16[] STDIDEnd = new UInt16[128];
+                UInt16[] STDIDStart = new UInt16[DGVListSTDSuppMaxRowCount];
+                UInt16[] STDIDEnd = new UInt16[DGVListSTDSuppMaxRowCount];
 
                 // STD ID Number
                 IDListSize = (UInt16)CAN1STDDGV_RowNo;
@@ -190,8 +189,8 @@ namespace I_7565_FD_Utility
             {
                 UInt16 i = 0;
 
-                UInt32[] EXTIDStart = new UInt32[64];
-                UInt32[] EXTIDEnd = new UInt32[64];
+                UInt32[] EXTIDStart = new UInt32[DGVListEXTSuppMaxRowCount];
+                UInt32[] EXTIDEnd = new UInt32[DGVListEXTSuppMaxRowCount];
 
                 // EXT ID Number 
                 IDListSize = (UInt16)CAN1EXTDGV_RowNo;
@@ -223,8 +222,8 @@ namespace I_7565_FD_Utility
             {
                 UInt16 i = 0;
 
-                UInt16[] STDIDStart = new UInt16[128];
-                UInt16[] STDIDEnd = new UInt16[128];
+                UInt16[] STDIDStart = new UInt16[DGVListSTDSuppMaxRowCount];
+                UInt16[] STDIDEnd = new UInt16[DGVListSTDSuppMaxRowCount];
 
                 // STD ID Number
                 IDListSize = (UInt16)CAN2STDDGV_RowNo;
@@ -246,8 +245,8 @@ namespace I_7565_FD_Utility
             {
                 UInt16 i = 0;
 
-                UInt32[] EXTIDStart = new UInt32[64];
-                UInt32[] EXTIDEnd = new UInt32[64];
+                UInt32[] EXTIDStart = new UInt32[DGVListEXTSuppMaxRowCount];
+                UInt32[] EXTIDEnd = new UInt32[DGVListEXTSuppMaxRowCount];
 
                 // EXT ID Number 
                 IDListSize = (UInt16)CAN2EXTDGV_RowNo;
@@ -279,7 +278,7 @@ namespace I_7565_FD_Utility
                 DataTable_CAN1STDDGV.Rows.Clear();
 
                 // Every slot gets a fresh frame so no entry from the old list survives past RowNo.
-                for (int i = 0; i < 128; i++)
+                for (int i = 0; i < DGVListSTDSuppMaxRowCount; i++)
                 {
                     CAN1STDFrame[i] = new CANFilterListFrame();
                 }
@@ -293,7 +292,7 @@ namespace I_7565_FD_Utility
                 dgvEXTCANID_P1.Rows.Clear();
                 DataTable_CAN1EXTDGV.Rows.Clear();
 
-                for (int i = 0; i < 64; i++)
+                for (int i = 0; i < DGVListEXTSuppMaxRowCount; i++)
                 {
                     CAN1EXTFrame[i] = new CANFilterListFrame();
                 }
@@ -313,7 +312,7 @@ namespace I_7565_FD_Utility
                 dgvSTDCANID_P2.Rows.Clear();
                 DataTable_CAN2STDDGV.Rows.Clear();
 
-                for (int i = 0; i < 128; i++)
+                for (int i = 0; i < DGVListSTDSuppMaxRowCount; i++)
                 {
                     CAN2STDFrame[i] = new CANFilterListFrame();
                 }
@@ -325,7 +324,7 @@ namespace I_7565_FD_Utility
                 dgvEXTCANID_P2.Rows.Clear();
                 DataTable_CAN2EXTDGV.Rows.Clear();
 
-                for (int i = 0; i < 64; i++)
+                for (int i = 0; i < DGVListEXTSuppMaxRowCount; i++)
                 {
                     CAN2EXTFrame[i] = new CANFilterListFrame();
                 }
@@ -343,7 +342,7 @@ namespace I_7565_FD_Utility
         {
             if (tabctlCANIDlist_P1.SelectedTab == tabctlCANIDlist_P1.TabPages["tabPageSTD_P1"])
             {
-                int delrow = (int)CAN1STDDGV_SelectedRowNo;
+                int delrow = CAN1STDDGV_SelectedRowNo;
 
                 if (delrow >= 0)  // 使用者點擊了一個可刪除的記錄時執行    
                 {
@@ -406,7 +405,7 @@ namespace I_7565_FD_Utility
             }
             else if (tabctlCANIDlist_P1.SelectedTab == tabctlCANIDlist_P1.TabPages["tabPageEXT_P1"])
             {
-                int delrow = (int)CAN1EXTDGV_SelectedRowNo;
+                int delrow = CAN1EXTDGV_SelectedRowNo;
 
                 if (delrow >= 0)  // 使用者點擊了一個可刪除的記錄時執行    
                 {
@@ -462,7 +461,7 @@ namespace I_7565_FD_Utility
         {
             if (tabctlCANIDlist_P2.SelectedTab == tabctlCANIDlist_P2.TabPages["tabPageSTD_P2"])
             {
-                int delrow = (int)CAN2STDDGV_SelectedRowNo;
+                int delrow = CAN2STDDGV_SelectedRowNo;
 
                 if (delrow >= 0)  // 使用者點擊了一個可刪除的記錄時執行    
                 {
@@ -509,7 +508,7 @@ namespace I_7565_FD_Utility
             }
             else if (tabctlCANIDlist_P2.SelectedTab == tabctlCANIDlist_P2.TabPages["tabPageEXT_P2"])
             {
-                int delrow = (int)CAN2EXTDGV_SelectedRowNo;
+                int delrow = CAN2EXTDGV_SelectedRowNo;
 
                 if (delrow >= 0)  // 使用者點擊了一個可刪除的記錄時執行    
                 {
@@ -772,7 +771,7 @@ namespace I_7565_FD_Utility
                             dgvSTDCANID_P1.Rows.Clear();
                             DataTable_CAN1STDDGV.Rows.Clear();
 
-                            for (int i = 0; i < 128; i++)
+                            for (int i = 0; i < DGVListSTDSuppMaxRowCount; i++)
                             {
                                 CAN1STDFrame[i] = new CANFilterListFrame();
                             }
@@ -837,7 +836,7 @@ namespace I_7565_FD_Utility
                             dgvEXTCANID_P1.Rows.Clear();
                             DataTable_CAN1EXTDGV.Rows.Clear();
 
-                            for (int i = 0; i < 64; i++)
+                            for (int i = 0; i < DGVListEXTSuppMaxRowCount; i++)
                             {
                                 CAN1EXTFrame[i] = new CANFilterListFrame();
                             }

@@ -30,21 +30,20 @@ namespace I_7565_FD_Utility
 
         /// <summary>
         /// The standard lists hold 128 entries and the extended lists 64. The loops in
-        /// SetCANSTDDGV_Initialize and SetCANEXTDGV_Initialize fill exactly these counts, so an
-        /// array length and its loop bound must change together or the loop runs past the end. Each
+        /// SetCANSTDDGV_Initialize and SetCANEXTDGV_Initialize fill exactly these counts. Each
         /// slot stays null until its port has been initialized.
         /// </summary>
-        public CANFilterListFrame[] CAN1STDFrame = new CANFilterListFrame[128];
-        public CANFilterListFrame[] CAN1EXTFrame = new CANFilterListFrame[64];
+        public CANFilterListFrame[] CAN1STDFrame = new CANFilterListFrame[DGVListSTDSuppMaxRowCount];
+        public CANFilterListFrame[] CAN1EXTFrame = new CANFilterListFrame[DGVListEXTSuppMaxRowCount];
 
-        public CANFilterListFrame[] CAN2STDFrame = new CANFilterListFrame[128];
-        public CANFilterListFrame[] CAN2EXTFrame = new CANFilterListFrame[64];
+        public CANFilterListFrame[] CAN2STDFrame = new CANFilterListFrame[DGVListSTDSuppMaxRowCount];
+        public CANFilterListFrame[] CAN2EXTFrame = new CANFilterListFrame[DGVListEXTSuppMaxRowCount];
 
         #endregion
 
         #region Delegates definition
 
-        private delegate void CANFD_GetCANGolbalFilterDelegate(uint iDeviceID, byte iCANPort,
+        private delegate void CANFD_GetCANGlobalFilterDelegate(uint iDeviceID, byte iCANPort,
             out byte iCANRFS, out byte iCANRFE, out uint iExactSTDIDListSize, out uint iExactEXTIDListSize);
 
         private delegate void CANFD_SetCANGlobalFilterDelegate(uint iDeviceID, byte iCANPort, byte iCANRFS, byte iCANRFE);
@@ -139,7 +138,7 @@ namespace I_7565_FD_Utility
 
                     // This replaces every entry with a new object and discards whatever the list
                     // held before.
-                    for (int i = 0; i < 128; i++)
+                    for (int i = 0; i < DGVListSTDSuppMaxRowCount; i++)
                     {
                         CAN1STDFrame[i] = new CANFilterListFrame();
 
@@ -191,7 +190,7 @@ namespace I_7565_FD_Utility
                     DataTable_CAN2STDDGV.Columns.Add("From CAN ID(dec)", System.Type.GetType("System.UInt32"));
                     DataTable_CAN2STDDGV.Columns.Add("To CAN ID(dec)", System.Type.GetType("System.UInt32"));
 
-                    for (int i = 0; i < 128; i++)
+                    for (int i = 0; i < DGVListSTDSuppMaxRowCount; i++)
                     {
                         CAN2STDFrame[i] = new CANFilterListFrame();
 
@@ -262,7 +261,7 @@ namespace I_7565_FD_Utility
 
                     // The extended list has 64 entries, which is half the length of the standard
                     // list.
-                    for (int i = 0; i < 64; i++)
+                    for (int i = 0; i < DGVListEXTSuppMaxRowCount; i++)
                     {
                         CAN1EXTFrame[i] = new CANFilterListFrame();
 
@@ -310,7 +309,7 @@ namespace I_7565_FD_Utility
                     DataTable_CAN2EXTDGV.Columns.Add("From CAN ID(dec)", System.Type.GetType("System.UInt32"));
                     DataTable_CAN2EXTDGV.Columns.Add("To CAN ID(dec)", System.Type.GetType("System.UInt32"));
 
-                    for (int i = 0; i < 64; i++)
+                    for (int i = 0; i < DGVListEXTSuppMaxRowCount; i++)
                     {
                         CAN2EXTFrame[i] = new CANFilterListFrame();
 
@@ -879,7 +878,7 @@ namespace I_7565_FD_Utility
                     ctlList[i].Text = myXmlDocument.DocumentElement[ctlList[i].Name.ToString()][strLanguage].InnerText;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             { }
         }
 
