@@ -720,7 +720,7 @@ namespace I_7565_FD_Utility
 
 			// The FDF box must be set before this line: changing it refills the DLC list and
 			// resets the index to 8, and the FD list is needed for indexes 9 to 15.
-			cboSendMsg_P1_DLC.SelectedIndex = (int)CAN1TxFrame[CAN1TxDGV_SelectedRowNo].DLC;
+			cboSendMsg_P1_DLC.SelectedIndex = CAN1TxFrame[CAN1TxDGV_SelectedRowNo].DLC;
 			txtSendMsg_P1_Data.Text = String.Format( "{0}", CAN1TxFrame[CAN1TxDGV_SelectedRowNo].strDATA );
 			txtSendMsg_P1_Timer.Text = Convert.ToString( CAN1TxFrame[CAN1TxDGV_SelectedRowNo].Timer );
 		}
@@ -774,7 +774,7 @@ namespace I_7565_FD_Utility
 			else
 				cboSendMsg_P2_FDF.SelectedIndex = 1;
 
-			cboSendMsg_P2_DLC.SelectedIndex = (int)CAN2TxFrame[CAN2TxDGV_SelectedRowNo].DLC;
+			cboSendMsg_P2_DLC.SelectedIndex = CAN2TxFrame[CAN2TxDGV_SelectedRowNo].DLC;
 			txtSendMsg_P2_Data.Text = String.Format( "{0}", CAN2TxFrame[CAN2TxDGV_SelectedRowNo].strDATA );
 			txtSendMsg_P2_Timer.Text = Convert.ToString( CAN2TxFrame[CAN2TxDGV_SelectedRowNo].Timer );
 		}
@@ -782,14 +782,13 @@ namespace I_7565_FD_Utility
 		private void btnSendMsg_P1_Add_Click(object sender, System.EventArgs e)
 		{
 			int i, iLen;
-			string strTmp;
 			string[] strD;
 
 			try 
 			{
 				// The table holds at most 20 rows. Once it is full, Add does nothing and shows no
 				// message.
-				if ( CAN1TxDGV_RowNo < 20 )	// Fix to 20 items
+				if ( CAN1TxDGV_RowNo < MaxSuppCANTxCmdNum )	// Fix to 20 items
 				{
 					CAN1TxFrame[CAN1TxDGV_RowNo].MODE = (byte)cboSendMsg_P1_Mode.SelectedIndex;
 					CAN1TxFrame[CAN1TxDGV_RowNo].ID = Convert.ToUInt32( txtSendMsg_P1_ID.Text, 16 );
@@ -800,8 +799,7 @@ namespace I_7565_FD_Utility
 					CAN1TxFrame[CAN1TxDGV_RowNo].DLC = (byte)cboSendMsg_P1_DLC.SelectedIndex;	// Not DLC_Value
 					CAN1TxFrame[CAN1TxDGV_RowNo].strDLC = cboSendMsg_P1_DLC.Text;
 
-					strTmp = txtSendMsg_P1_Data.Text;
-					strD = strTmp.Split('-');
+					strD = txtSendMsg_P1_Data.Text.Split('-');
 					
 					// At most 64 bytes are parsed, which is the FD maximum.
 					iLen = ( strD.Length > 64 )? 64 : strD.Length;

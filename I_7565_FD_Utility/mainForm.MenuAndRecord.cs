@@ -164,16 +164,16 @@ namespace I_7565_FD_Utility
                             {
                                 CAN1TxFrame[i].Timer = Convert.ToDouble(Val);
                             }
-                            string strID3;
+                            string strID;
                             // MODE 0 is shown with three hex digits. Every other MODE value gets
                             // eight, so an unexpected MODE still formats as a wide ID.
                             if (CAN1TxFrame[i].MODE == 0)
                             {
-                                strID3 = string.Format("{0:X3}", CAN1TxFrame[i].ID);
+                                strID = string.Format("{0:X3}", CAN1TxFrame[i].ID);
                             }
                             else
                             {
-                                strID3 = string.Format("{0:X8}", CAN1TxFrame[i].ID);
+                                strID = string.Format("{0:X8}", CAN1TxFrame[i].ID);
                             }
                             // Row layout is index, MODE, ID text, RTR, FDF, DLC text, data text,
                             // timer text, status. Loaded frames always start with status NONE.
@@ -181,7 +181,7 @@ namespace I_7565_FD_Utility
                             {
                                 Convert.ToUInt32(i),
                                 CAN1TxFrame[i].MODE,
-                                strID3,
+                                strID,
                                 CAN1TxFrame[i].RTR,
                                 CAN1TxFrame[i].FDF,
                                 CAN1TxFrame[i].strDLC,
@@ -667,9 +667,7 @@ namespace I_7565_FD_Utility
                     // on could repeat this block.
                     tmrModuleAlive.Enabled = false;
                     tspDisconnect_Click(null, null);
-                    string text = string.Format("Fail to connect with module.");
-                    string caption = "Error";
-                    MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("Fail to connect with module.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
         }

@@ -103,7 +103,7 @@ namespace I_7565_FD_Utility
                 case 2:
                     if (btnSendMsg_P2_HWSend.InvokeRequired)
                     {
-                        SetCANSendBtnTextCallback d = new SetCANSendBtnTextCallback(SetCANTx_HWSendBtnText);
+                        SetCANHWSendBtnTextCallback d = new SetCANHWSendBtnTextCallback(SetCANTx_HWSendBtnText);
                         this.Invoke(d, new object[] { CANPort, str });
                     }
                     else
@@ -170,7 +170,7 @@ namespace I_7565_FD_Utility
 
                     // A failed count query or an empty queue skips straight to the refresh and
                     // clear handling.
-                    if ((Status == 0) && ((long)RecvMsgCnt > 0))
+                    if ((Status == 0) && (RecvMsgCnt > 0))
                     {
                         // At most 1000 frames are drained per pass, so the refresh, the clear
                         // request and the flags are handled at least once per 1000 frames. The
@@ -317,7 +317,7 @@ namespace I_7565_FD_Utility
                                                 // 209,715,200 bytes. The full file is closed, a new
                                                 // timestamped file is opened, numbering restarts at
                                                 // 0 and the column header is written again.
-                                                if(twDevice_P1.BaseStream.Length >= 200*1024*1024) //200MB
+                                                if(twDevice_P1.BaseStream.Length >= MaxRecordFileSize) //200MB
                                                 {
                                                     twDevice_P1.Close();
                                                     twDevice_P1 = null;
@@ -356,7 +356,7 @@ namespace I_7565_FD_Utility
 
                                                 twDevice_P2.Flush();
 
-                                                if(twDevice_P2.BaseStream.Length >= 200*1024*1024) //200MB
+                                                if(twDevice_P2.BaseStream.Length >= MaxRecordFileSize) //200MB
                                                 {
                                                     twDevice_P2.Close();
                                                     twDevice_P2 = null;
@@ -456,7 +456,7 @@ namespace I_7565_FD_Utility
 
                     Status = CAN_FD.CANFD_GetCANRxMsgCount(DeviceID, CANPort, ref RecvMsgCnt);
 
-                    if ((Status == 0) && ((long)RecvMsgCnt > 0))
+                    if ((Status == 0) && (RecvMsgCnt > 0))
                     {
                         if (RecvMsgCnt > 1000) RecvMsgCnt = 1000;
 
@@ -533,9 +533,9 @@ namespace I_7565_FD_Utility
 
                                     // The per-ID tables hold 50 slots, as the clear loop below
                                     // shows, so the scan bound is capped at index 49.
-                                    if (CANRowIdx >= 50)
+                                    if (CANRowIdx >= MaxSuppCANRxCmdNum)
                                     {
-                                        CANRowIdx = 49;
+                                        CANRowIdx = MaxSuppCANRxCmdNum - 1;
                                     }
 
                                     switch (CANPort)
@@ -779,7 +779,7 @@ namespace I_7565_FD_Utility
 
                             // The per-ID table is reset together with the grid, which keeps rows
                             // and slots aligned. Every ID then starts again at count 1.
-                            for (RowIdx = 0; RowIdx < 50; RowIdx++)
+                            for (RowIdx = 0; RowIdx < MaxSuppCANRxCmdNum; RowIdx++)
                             {
                                 CAN1RxFrame[RowIdx] = new CANRxFrame();
                             }
@@ -788,7 +788,7 @@ namespace I_7565_FD_Utility
                         {
                             ThreadFlag_C2Rx_ClearDGV = false;
 
-                            for (RowIdx = 0; RowIdx < 50; RowIdx++)
+                            for (RowIdx = 0; RowIdx < MaxSuppCANRxCmdNum; RowIdx++)
                             {
                                 CAN2RxFrame[RowIdx] = new CANRxFrame();
                             }

@@ -18,7 +18,7 @@ namespace I_7565_FD_Utility
             {
                 // The table holds 20 frames per port. Add does nothing once the row count reaches
                 // 20.
-                if (CAN2TxDGV_RowNo < 20)
+                if (CAN2TxDGV_RowNo < MaxSuppCANTxCmdNum)
                 {
                     CAN2TxFrame[CAN2TxDGV_RowNo].MODE = (byte)(cboSendMsg_P2_Mode.SelectedIndex);
                     // The ID is read as hex. Text that is not hex, or does not fit 32 bits,
@@ -30,11 +30,9 @@ namespace I_7565_FD_Utility
                     CAN2TxFrame[CAN2TxDGV_RowNo].DLC = (byte)(cboSendMsg_P2_DLC.SelectedIndex);
                     CAN2TxFrame[CAN2TxDGV_RowNo].strDLC = cboSendMsg_P2_DLC.Text;
 
-                    string sourcecode = txtSendMsg_P2_Data.Text;
-                    string source = sourcecode;
                     // Bytes are separated by '-'. "11-22-33" gives three entries. An empty box
                     // still gives one empty entry, not zero.
-                    string[] strdata = source.Split('-');
+                    string[] strdata = txtSendMsg_P2_Data.Text.Split('-');
                     // At most 64 entries are parsed. Anything after the 64th is ignored.
                     int data_length = (strdata.Length > 64 ? 64 : strdata.Length);
 
@@ -72,9 +70,7 @@ namespace I_7565_FD_Utility
                         strID = string.Format("{0:X8}", CAN2TxFrame[CAN2TxDGV_RowNo].ID);
                     }
 
-                    // Index 1 selects the port 1 grid and 2 the port 2 grid.
-                    byte DataGridView_index = 2;
-                    Object[] objDatagird = new Object[]
+                    Object[] objData = new Object[]
                     {   
                         Convert.ToUInt32(CAN2TxDGV_RowNo), 
                         CAN2TxFrame[CAN2TxDGV_RowNo].MODE,
@@ -86,7 +82,7 @@ namespace I_7565_FD_Utility
                         Convert.ToString(CAN2TxFrame[CAN2TxDGV_RowNo].Timer),
                         Convert.ToString(CANTxStatus.NONE),
                     };
-                    AddCANTxGrid_RowData(DataGridView_index, objDatagird);
+                    AddCANTxGrid_RowData(2, objData);
                 }
             }
             catch (Exception ex)
@@ -120,9 +116,7 @@ namespace I_7565_FD_Utility
                     CAN1TxFrame[i].DLC = (byte)(cboSendMsg_P1_DLC.SelectedIndex);
                     CAN1TxFrame[i].strDLC = cboSendMsg_P1_DLC.Text;
 
-                    string sourcecode = txtSendMsg_P1_Data.Text;
-                    string source = sourcecode;
-                    string[] strdata = source.Split('-');
+                    string[] strdata = txtSendMsg_P1_Data.Text.Split('-');
                     int data_length = (strdata.Length > 64 ? 64 : strdata.Length);
 
                     CAN1TxFrame[i].strDATA = "";
@@ -152,9 +146,7 @@ namespace I_7565_FD_Utility
                         strID = string.Format("{0:X8}", CAN1TxFrame[i].ID);
                     }
 
-                    byte DataGridView_index = 1;
-                    int rorecord = i;
-                    Object[] objDatagird = new Object[]
+                    Object[] objData = new Object[]
                     {   
                         Convert.ToUInt32(i), 
                         CAN1TxFrame[i].MODE,
@@ -166,7 +158,7 @@ namespace I_7565_FD_Utility
                         Convert.ToString(CAN1TxFrame[i].Timer),
                         Convert.ToString(CANTxStatus.NONE),
                     };
-                    ModifyCANTxGrid_RowData(DataGridView_index, rorecord, objDatagird);
+                    ModifyCANTxGrid_RowData(1, i, objData);
 
                     // Status was just set to 0, so the button always returns to Send here.
                     switch (CAN1TxFrame[i].Status)
@@ -202,9 +194,7 @@ namespace I_7565_FD_Utility
                     CAN2TxFrame[i].DLC = (byte)(cboSendMsg_P2_DLC.SelectedIndex);
                     CAN2TxFrame[i].strDLC = cboSendMsg_P2_DLC.Text;
 
-                    string sourcecode = txtSendMsg_P2_Data.Text;
-                    string source = sourcecode;
-                    string[] strdata = source.Split('-');
+                    string[] strdata = txtSendMsg_P2_Data.Text.Split('-');
                     int data_length = (strdata.Length > 64 ? 64 : strdata.Length);
 
                     CAN2TxFrame[i].strDATA = "";
@@ -237,9 +227,7 @@ namespace I_7565_FD_Utility
                         strID = string.Format("{0:X8}", CAN2TxFrame[i].ID);
                     }
 
-                    byte DataGridView_index = 2;
-                    int rorecord = i;
-                    Object[] objDatagird = new Object[]
+                    Object[] objData = new Object[]
                     {   
                         Convert.ToUInt32(i), 
                         CAN2TxFrame[i].MODE,
@@ -251,7 +239,7 @@ namespace I_7565_FD_Utility
                         Convert.ToString(CAN2TxFrame[i].Timer),
                         Convert.ToString(CANTxStatus.NONE),
                     };
-                    ModifyCANTxGrid_RowData(DataGridView_index, rorecord, objDatagird);
+                    ModifyCANTxGrid_RowData(2, i, objData);
 
                     switch (CAN2TxFrame[i].Status)
                     {
@@ -318,9 +306,7 @@ namespace I_7565_FD_Utility
                             break;
                     }
 
-                    byte DataGridView_index = 1;
-                    int rorecord = j - 1;
-                    Object[] objDatagird = new Object[]
+                    Object[] objData = new Object[]
                     {   
                         Convert.ToUInt32(j - 1), 
                         CAN1TxFrame[j].MODE,
@@ -333,7 +319,7 @@ namespace I_7565_FD_Utility
                         status,
                     };
 
-                    ModifyCANTxGrid_RowData(DataGridView_index, rorecord, objDatagird);
+                    ModifyCANTxGrid_RowData(1, j - 1, objData);
                 }
                 // The count drops only after the shift. The last grid row is then removed, because
                 // its contents already sit one row higher.
@@ -401,9 +387,7 @@ namespace I_7565_FD_Utility
                             break;
                     }
 
-                    byte DataGridView_index = 2;
-                    int rorecord = j - 1;
-                    Object[] objDatagird = new Object[]
+                    Object[] objData = new Object[]
                     {   
                         Convert.ToUInt32(j - 1), 
                         CAN2TxFrame[j].MODE,
@@ -416,7 +400,7 @@ namespace I_7565_FD_Utility
                         status,
                     };
 
-                    ModifyCANTxGrid_RowData(DataGridView_index, rorecord, objDatagird);
+                    ModifyCANTxGrid_RowData(2, j - 1, objData);
                 }
 
                 // Same as port 1: shrink the count, drop the now-duplicate last grid row, then
@@ -442,7 +426,7 @@ namespace I_7565_FD_Utility
         {
             // All 20 slots get fresh frames, not only the used ones, so nothing from earlier rows
             // survives for a later Add.
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < MaxSuppCANTxCmdNum; i++)
             {
                 CAN1TxFrame[i] = null;
                 CAN1TxFrame[i] = new CANTxFrame();
@@ -458,7 +442,7 @@ namespace I_7565_FD_Utility
 
         private void btnSendMsg_P2_DelTable_Click(object sender, EventArgs e)
         {
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < MaxSuppCANTxCmdNum; i++)
             {
                 CAN2TxFrame[i] = null;
                 CAN2TxFrame[i] = new CANTxFrame();
@@ -559,9 +543,7 @@ namespace I_7565_FD_Utility
                     strID = string.Format("{0:X8}", CAN1TxFrame[i].ID);
                 }
 
-                byte DataGridView_index = 1;
-                int rorecord = i;
-                Object[] objDatagird = new Object[]
+                Object[] objData = new Object[]
                 {   
                     Convert.ToUInt32(i), 
                     CAN1TxFrame[i].MODE,
@@ -574,7 +556,7 @@ namespace I_7565_FD_Utility
                     status,
                 };
 
-                ModifyCANTxGrid_RowData(DataGridView_index, rorecord, objDatagird);
+                ModifyCANTxGrid_RowData(1, i, objData);
             }
         }
 
@@ -662,9 +644,7 @@ namespace I_7565_FD_Utility
                     strID = string.Format("{0:X8}", CAN2TxFrame[i].ID);
                 }
 
-                byte DataGridView_index = 2;
-                int rorecord = i;
-                Object[] objDatagird = new Object[]
+                Object[] objData = new Object[]
                 {   
                     Convert.ToUInt32(i), 
                     CAN2TxFrame[i].MODE,
@@ -677,7 +657,7 @@ namespace I_7565_FD_Utility
                     status,
                 };
 
-                ModifyCANTxGrid_RowData(DataGridView_index, rorecord, objDatagird);
+                ModifyCANTxGrid_RowData(2, i, objData);
             }
         }
 

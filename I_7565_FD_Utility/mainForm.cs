@@ -26,10 +26,9 @@ namespace I_7565_FD_Utility
         //DataGridView最大顯示行數(防爆機制)
         public const UInt32 DGVDisplayMaxRowCount = (UInt32)100e3;
         /// <summary>
-        /// 200 * 1024 * 1024 = 209,715,200 bytes. This is computed in int arithmetic and fits well
-        /// below int.MaxValue (2,147,483,647), so the cast to UInt32 keeps it intact.
+        /// 200 * 1024 * 1024 = 209,715,200 bytes.
         /// </summary>
-        public const UInt32 MaxRecordFileSize = (UInt32)(200 * 1024 * 1024); //--最大記錄檔尺寸
+        public const UInt32 MaxRecordFileSize = 200 * 1024 * 1024; //--最大記錄檔尺寸
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.MenuStrip menuStrip1;
