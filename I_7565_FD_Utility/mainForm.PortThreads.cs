@@ -139,7 +139,7 @@ namespace I_7565_FD_Utility
             byte[] I_DATA = new byte[64];
             string strDATA = "", strID = "", strTimeStamp = "";
             double MsgCycleDiff;
-            bool DGVClearFlag = false, RecvFlag = true, PauseRecv = false;
+            bool DGVClearFlag = false, ScrollFlag = true, PauseRecv = false;
             Stopwatch RefreshSw = new Stopwatch();
             
             // Sets up the grid for the chosen mode before the first frame is added.
@@ -155,13 +155,13 @@ namespace I_7565_FD_Utility
                     // next pass, never in the middle of a batch.
                     if (CANPort == 1)
                     {
-                        RecvFlag = ThreadFlag_C1Rx_Scrolling;
+                        ScrollFlag = ThreadFlag_C1Rx_Scrolling;
                         PauseRecv = ThreadFlag_C1Rx_RxPause;
                         DGVClearFlag = ThreadFlag_C1Rx_ClearDGV;
                     }
                     else
                     {
-                        RecvFlag = ThreadFlag_C2Rx_Scrolling;
+                        ScrollFlag = ThreadFlag_C2Rx_Scrolling;
                         PauseRecv = ThreadFlag_C2Rx_RxPause;
                         DGVClearFlag = ThreadFlag_C2Rx_ClearDGV;
                     }
@@ -393,7 +393,7 @@ namespace I_7565_FD_Utility
                     // While scrolling, the grid scrolls to the end at most every 100 ms. Otherwise
                     // it is only repainted every 500 ms. The stopwatch restarts after each update,
                     // so the interval counts from the last update.
-                    if (RecvFlag == true)
+                    if (ScrollFlag == true)
                     {
                         TimeSpan ts = RefreshSw.Elapsed;
 
